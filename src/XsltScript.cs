@@ -1,0 +1,245 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Xsl;
+using System.IO;
+
+namespace oduklient
+{
+    public class XsltScript
+    {
+
+        protected string fileName;
+        public string name { get;
+            protected set; }
+        protected string description;
+        public FileType fileType { get;
+            protected set; }
+        protected XslCompiledTransform xslTransform;
+
+
+        public virtual string convertOdu(string odu)
+        {
+            try
+            {
+                // Settings for the XmlReader.
+                XmlReaderSettings readerSettings = new XmlReaderSettings();
+                readerSettings.IgnoreWhitespace = true;
+                readerSettings.IgnoreComments = true;
+                readerSettings.IgnoreProcessingInstructions = true;
+                readerSettings.IgnoreWhitespace = true;
+                // Auto conformance lets the reader accept fragments with several top-level nodes,
+                // not just a single-rooted document.
+                readerSettings.ConformanceLevel = ConformanceLevel.Auto;
+
+                // Settings for the XmlWriter.
+                XmlWriterSettings writerSettings = new XmlWriterSettings();
+                writerSettings.ConformanceLevel = ConformanceLevel.Auto;
+
+                // Entity references are hidden before parsing so the reader keeps them as literal
+                // text instead of resolving them; the matching unhide below must use the same
+                // markers.
+                StringReader oduXml = new StringReader(Program.entitiesHide(odu));
+                XmlReader reader = XmlReader.Create(oduXml, readerSettings);
+
+                StringWriter htmlXml = new StringWriter();
+                XmlWriter writer = XmlWriter.Create(htmlXml, writerSettings);
+                // If the stylesheet failed to load, xslTransform is null here, the call throws,
+                // and the catch above returns "".
+                xslTransform.Transform(reader, writer);
+
+                string htmlOutput = htmlXml.ToString();
+                // HTML and XML output keep the entities restored as written, while RTF and TXT
+                // need them decoded to plain characters.
+                if(fileType == FileType.html || fileType == FileType.xml)
+                {
+                    htmlOutput = Program.entitiesUnhide(htmlOutput);
+                }
+                else
+                {
+                    htmlOutput = Program.entitiesUnhideAndDecode(htmlOutput);
+                }
+
+                return htmlOutput;
+            }
+            catch (Exception e)
+            {
+                // Any failure in reading, transforming or unhiding ends here and yields an empty
+                // string, so callers get "" rather than an exception.
+                Program.err(T.tErrCannotConvert + " " + T.File + " " + fileName + ":\n\n" + T.tInfErrMsg + "\n" + Program.exceptionText(e));
+                return "";
+            }
+
+        }
+
+        public ToolStripMenuItem menuItem(EventHandler eventHandler)
+        {
+            ToolStripMenuItem mi = new ToolStripMenuItem();
+            mi.Tag = this;
+            mi.Text = this.ToString();
+            mi.ToolTipText = description;
+            mi.Click += eventHandler;
+            return mi;
+        }
+
+        public ToolStripMenuItem menuItem(EventHandler eventHandler, System.Windows.Forms.Keys shortcutKeys)
+        {
+            ToolStripMenuItem mi = new ToolStripMenuItem();
+            mi.Tag = this;
+            mi.Text = this.ToString();
+            mi.ToolTipText = description;
+            mi.ShortcutKeys = shortcutKeys;
+            mi.Click += eventHandler;
+            return mi;
+        }
+
+        public override string ToString()
+        {
+            return name;
+        }
+
+        public enum FileType : int { rtf, txt, html, xml };
+
+        protected const string scriptFolder = @"xslt\";
+
+        protected void initXslTransform()
+        {
+            try
+            {
+                xslTransform = new XslCompiledTransform();
+                // The path is relative to the working directory, not to the executable's folder.
+                xslTransform.Load(scriptFolder + fileName);
+            }
+            catch(FileNotFoundException)
+            {
+                // The file that we wanted to load and parse was not found.
+                Program.err(T.File + " xslt\\" + fileName + T.tErrIsMissing);
+                // A null transform marks a script whose stylesheet could not be loaded; it stays
+                // in menus but every conversion fails.
+                xslTransform = null;
+            }
+            catch(Exception e)
+            {
+                Program.err(T.tError + " (xslt\\" + fileName + ")\n" + T.tInfErrMsg + "\n" + Program.exceptionText(e));
+                xslTransform = null;
+            }
+        }
+
+
+    }
+
+    public class XsltInternalScript : XsltScript
+    {
+        public readonly XsltExportScript printScript;
+        
+        public XsltInternalScript(string name, string description, string fileName, FileType fileType, XsltExportScript printScript)
+        {
+            this.name = name;
+            this.description = description;
+            this.fileName = fileName;
+            this.fileType = fileType;
+            this.printScript = printScript;
+            initXslTransform();
+        }
+
+        public override string convertOdu(string odu)
+        {
+            string htmlOutput = base.convertOdu(odu);
+            return htmlOutput;
+        }
+
+        public string convertOduMissingRoot(string odu)
+        {
+            // Wraps a fragment in a body element so it has a single root; the stylesheet must
+            // match body for this path.
+            return convertOdu("<" + "body" + ">" + odu + "</" + "body" + ">");
+        }
+
+        public string convertOduForPrinting(string odu)
+        {
+            // Printing always goes through the paired export script, so printScript must not be
+            // null when this is called.
+            return printScript.convertOdu(odu);
+        }
+    }
+
+
+    public class XsltExportScript : XsltScript
+    {
+
+        public XsltExportScript(string name, string description, string fileName, FileType fileType)
+        {
+            this.name = name;
+            this.description = description;
+            this.fileName = fileName;
+            this.fileType = fileType;
+            initXslTransform();                
+        }
+
+        public string filter { get { return fileType.ToString().ToUpper() + " " + T.document + "|*." + fileType.ToString(); } }
+
+        public override string convertOdu(string odu)
+        {
+            string transformOutput = base.convertOdu(odu);
+            
+            // in case of RTF, when Pre and Suffix of the file exists,
+            // they are added by RichTextBox class
+            if (fileType == FileType.rtf)
+            {
+                // Round-tripping through a RichTextBox makes it normalize the RTF and add the
+                // document prefix and suffix; assigning malformed RTF throws.
+                exportRtfBox.Rtf = transformOutput;
+                transformOutput = exportRtfBox.Rtf;
+            }
+            // for txt we have to get rid of multiple spaces caused by indentation
+            if (fileType == FileType.txt) { transformOutput = Regex.Replace(transformOutput, " +", " "); }
+
+
+            return transformOutput;
+        }
+
+        public override string ToString()
+        {
+            // Export menu items show the type first, for example "TXT, name".
+            return fileType.ToString().ToUpper() + ", " + name;
+        }
+
+        /// <summary>
+        /// A single shared box serves every RTF export, so conversions must run on the UI thread
+        /// and not concurrently.
+        /// </summary>
+        static RichTextBox exportRtfBox = new RichTextBox();
+    }
+
+        public static class XsltScripts
+    {
+        internal static XsltInternalScript defaultTransform;
+        internal static XsltInternalScript correctTransform;
+        internal static XsltInternalScript originalTransform;
+        internal static XsltInternalScript spellCheckTransform;
+        internal static XsltInternalScript correctTransformTxt;
+
+        /// <summary>
+        /// Scripts are listed in the menu in the order they were added; adding the same one twice
+        /// shows it twice.
+        /// </summary>
+        static List<XsltExportScript> scripts = new List<XsltExportScript>();
+
+        public static void add(XsltExportScript script) { scripts.Add(script); }
+
+        public static void setTransformMenu(ToolStripItemCollection menu, EventHandler eventHandler)
+        {
+            List<ToolStripMenuItem> items = new List<ToolStripMenuItem>();
+            foreach (XsltExportScript xee in scripts)
+            {
+                ToolStripMenuItem mi = xee.menuItem(eventHandler);
+                items.Add(mi);
+            }
+            menu.AddRange(items.ToArray());
+        }
+
+  
+    }
+}
