@@ -97,7 +97,7 @@ namespace oduklient {
             if(e.KeyCode == Keys.Escape) {
                 // On Esc a NEW correction is thrown away, while an existing one is only
                 // deactivated.
-                if (corPanel.corType == CorType.NEW) {
+                if (corPanel.corType == FormEdit.CorrectionPanel.CorType.newCor) {
                     discard();
                 } else {
                     deactivate();

@@ -102,9 +102,9 @@ namespace oduklient {
                 }
                 // kontrola
                 b = key >= 'A' && key <= 'Z' 
-                && (corrTag == CorrTag.none || corrTag == CorrTag.ins || corrTag == CorrTag.del || corrTag == CorrTag.c)
+                && (corrTag == CorrTag.chg || corrTag == CorrTag.ins || corrTag == CorrTag.del || corrTag == CorrTag.c)
                 && ((corrTag == CorrTag.del || corrTag == CorrTag.c) ? logR == "" && logOther == "" : true);
-                // The check above accepts only key A to Z and tag none, ins, del or c. For del and
+                // The check above accepts only key A to Z and tag chg, ins, del or c. For del and
                 // c it also needs empty logR and logOther, and key 'a' fails.
                 Macros.setMacro(this);
             }
