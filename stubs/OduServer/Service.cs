@@ -64,9 +64,9 @@ namespace OduServer
                     if (!(from == 0 && to == 0) && (status < from || status > to)) continue;
                     w.WriteStartElement("item");
                     text(w, "uid", Path.GetFileNameWithoutExtension(f));
+                    // The whole stored head, uid first: the client's reader skips the first element in it.
                     w.WriteStartElement("head");
-                    foreach (string n in new string[] { "title", "student", "studentName", "created", "status", "comment" })
-                        text(w, n, field(d, n).InnerText);
+                    head(w, d);
                     w.WriteEndElement();
                     w.WriteEndElement();
                 }
@@ -108,8 +108,7 @@ namespace OduServer
                 case "get":
                     StringBuilder sb = new StringBuilder();
                     XmlWriter w = XmlWriter.Create(sb, new XmlWriterSettings { ConformanceLevel = ConformanceLevel.Fragment });
-                    foreach (XmlNode n in doc.DocumentElement["head"].ChildNodes)
-                        if (n is XmlElement) text(w, n.Name, n.InnerText);
+                    head(w, doc);
                     w.Close();
                     outs.Add(new string[] { "head", sb.ToString() });
                     outs.Add(new string[] { "body", doc.DocumentElement["body"].InnerXml });
@@ -149,6 +148,13 @@ namespace OduServer
         {
             XmlElement head = d.DocumentElement["head"];
             return head[name] ?? (XmlElement)head.AppendChild(d.CreateElement(name));
+        }
+
+        /// <summary>Writes the children of the document's head.</summary>
+        static void head(XmlWriter w, XmlDocument d)
+        {
+            foreach (XmlNode n in d.DocumentElement["head"].ChildNodes)
+                if (n is XmlElement) text(w, n.Name, n.InnerText);
         }
 
         /// <summary>Writes an element with its end tag even when empty: the client's readers expect it.</summary>
