@@ -82,7 +82,8 @@ namespace OduServer
                 XmlDocument d = new XmlDocument();
                 d.PreserveWhitespace = true;
                 d.LoadXml("<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<odu><head>" + p["head"] + "</head><body>" + p["body"] + "</body></odu>");
-                field(d, "uid").InnerText = (uid + 1).ToString();
+                XmlElement head = d.DocumentElement["head"];
+                (head["uid"] ?? (XmlElement)head.PrependChild(d.CreateElement("uid"))).InnerText = (uid + 1).ToString();
                 d.Save(path((uid + 1).ToString()));
                 outs.Add(new string[] { "uid", (uid + 1).ToString() });
                 return "ok";
