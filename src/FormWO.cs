@@ -36,7 +36,7 @@ namespace oduklient {
                 // The allowed range is 0 to wordsNumber, so with five words the user can pick 0 to
                 // 5.
                 n.Maximum = cor.wordsNumber;
-                n.AutoSize = true;
+                n.Width = 45; // Mono gives an AutoSize NumericUpDown almost no size
                 n.Margin = new Padding(0);
                 n.ValueChanged += numericUpDown_ValueChanged;
                 // korekce
