@@ -188,13 +188,13 @@ namespace oduklient
 
             if (tag == CorrTag.wo)
             {
-                CorrectionWo cor1 = new CorrectionWo(maxId, q.preXml, q.selXml, q.sufXml, rtfBox.Rtf);
+                CorrectionWo cor1 = new CorrectionWo(maxId, q.preXml, q.selXml, q.sufXml, XsltScript.monoRtf(rtfBox.Rtf, rtfBox.Text));
                 setCorData(cor1, selStart);
                 new CorrectionPanelWo(this, cor1, CorrectionPanel.CorType.editCor);
                 return;
             }
 
-            CorrectionSimple cor = new CorrectionSimple(q.preXml, q.selXml, q.sufXml, rtfBox.Rtf);
+            CorrectionSimple cor = new CorrectionSimple(q.preXml, q.selXml, q.sufXml, XsltScript.monoRtf(rtfBox.Rtf, rtfBox.Text));
             setCorData(cor, selStart);
 
 
@@ -644,7 +644,7 @@ namespace oduklient
             int selStart = rtfBox.SelectionStart;
             int selLength = rtfBox.SelectionLength;
 
-            string selRtf = rtfBox.SelectedRtf;
+            string selRtf = XsltScript.monoRtf(rtfBox.SelectedRtf, rtfBox.SelectedText);
             string selText = rtfBox.SelectedText;
 
             // origRtf holds the plain text (Text), not RTF. textPreRtf and textSufRtf below are
@@ -656,7 +656,7 @@ namespace oduklient
             // full RTF. The original selected RTF and the selection range are captured first,
             // because both are overwritten here and then restored from those copies.
             rtfBox.SelectedText = tt.oduTagSelection;
-            String selMarkerRtf = rtfBox.Rtf;
+            String selMarkerRtf = XsltScript.monoRtf(rtfBox.Rtf, rtfBox.Text);
             rtfBox.Select(selStart, tt.oduTagSelection.Length);
             rtfBox.SelectedRtf = selRtf;
             rtfBox.Select(selStart, selLength);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
@@ -61,6 +62,11 @@ namespace oduklient
                 {
                     htmlOutput = Program.entitiesUnhideAndDecode(htmlOutput);
                 }
+                // Mono's RichTextBox turns a raw character above 127 into '?': RTF gets \'hh or \uN?.
+                if (fileType == FileType.rtf)
+                {
+                    htmlOutput = Regex.Replace(htmlOutput, "[^\u0000-\u007F]", m => m.Value[0] < 256 ? "\\'" + ((int)m.Value[0]).ToString("x2") : "\\u" + (int)m.Value[0] + "?");
+                }
 
                 return htmlOutput;
             }
@@ -103,6 +109,26 @@ namespace oduklient
         public enum FileType : int { rtf, txt, html, xml };
 
         protected const string scriptFolder = @"xslt\";
+
+        /// <summary>
+        /// Mono's RichTextBox writes a character above 255 as \'hhh (\'159 for ř), which it reads back
+        /// wrongly; each is written as \uN? here, found in the order of the box's text.
+        /// </summary>
+        public static string monoRtf(string rtf, string text)
+        {
+            StringBuilder sb = new StringBuilder();
+            int pos = 0;
+            foreach (char c in text)
+            {
+                if (c < 256) continue;
+                string hex = "\\'" + ((int)c).ToString("X2");
+                int i = rtf.IndexOf(hex, pos, StringComparison.Ordinal);
+                if (i < 0) continue;
+                sb.Append(rtf, pos, i - pos).Append("\\u").Append((int)c).Append('?');
+                pos = i + hex.Length;
+            }
+            return sb.Append(rtf, pos, rtf.Length - pos).ToString();
+        }
 
         protected void initXslTransform()
         {
@@ -191,7 +217,7 @@ namespace oduklient
                 // Round-tripping through a RichTextBox makes it normalize the RTF and add the
                 // document prefix and suffix; assigning malformed RTF throws.
                 exportRtfBox.Rtf = transformOutput;
-                transformOutput = exportRtfBox.Rtf;
+                transformOutput = monoRtf(exportRtfBox.Rtf, exportRtfBox.Text);
             }
             // for txt we have to get rid of multiple spaces caused by indentation
             if (fileType == FileType.txt) { transformOutput = Regex.Replace(transformOutput, " +", " "); }

@@ -1,0 +1,5 @@
+<?xml version="1.0" encoding="utf-8"?>
+<!-- The corrected text for export and print (the same as the editor's). -->
+<xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform">
+  <xsl:import href="odu2rtfCorrectInternal.xslt"/>
+</xsl:stylesheet>
