@@ -126,6 +126,7 @@ namespace oduklient
       // On a failed login the window stays open with the entered values so the user can retry.
       if (FormLogin.loginCompleted(e))
       {
+        this.saveLocalSettings();
         this.Close();
       }
     }
