@@ -106,6 +106,37 @@ namespace oduklient.Tests
         }
 
         [Fact]
+        public void WordOrderWindowOpensFromTheEditor()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "wordorder.odu");
+            System.IO.File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\"?><odu><head><uid/><title>T</title>"
+                + "<student>jan</student><status>310</status><maxid>1</maxid></head><body>The here words stand.</body></odu>");
+            Ui.Reset();
+            // As the editor's tool bar button makes a new word-order correction of a selection.
+            FormEdit f = Ui.Run(() => { var w = new FormEdit(path, FileMode.offline); w.Show(); return w; });
+            Ui.Pump(300);
+            Ui.Run(() =>
+            {
+                f.rtfBox.Select(f.rtfBox.Text.IndexOf("here words"), "here words".Length);
+                ((ToolStrip)Ui.Find<Control>(f, "toolStrip1")).Items["toolStripButtonWo"].PerformClick();
+            });
+            Ui.Pump(300);
+            Ui.Run(() =>
+            {
+                Form wo = Application.OpenForms.OfType<FormWO>().Single();
+                check(wo, "buttonApply", "Apply", "buttonDiscard", "Discard");
+                Assert.Contains("here words", Ui.Find<RichTextBox>(wo, "richTextBoxOrig").Text);
+                var order = Ui.Find<Control>(wo, "flowLayoutPanelWo").Controls.Cast<Control>().Select(p => p.Controls[0]).ToList();
+                Assert.Equal(2, order.Count);
+                Assert.True(order.All(n => n is NumericUpDown && n.Visible && n.Width > 30 && n.Height > 15));
+                Ui.Find<Button>(wo, "buttonDiscard").PerformClick();
+                Assert.True(wo.IsDisposed && f.Enabled);
+                Ui.Answer(DialogResult.No);
+                f.Close();
+            });
+        }
+
+        [Fact]
         public void TextsHaveEveryName()
         {
             Type t = typeof(FormList).Assembly.GetType("oduklient.T");
