@@ -62,10 +62,11 @@ namespace oduklient
                 {
                     htmlOutput = Program.entitiesUnhideAndDecode(htmlOutput);
                 }
-                // Mono's RichTextBox turns a raw character above 127 into '?': RTF gets \'hh or \uN?.
+                // Mono's RichTextBox turns a raw character above 127 into '?': RTF gets \'hh (code page
+                // 1250, as the stylesheets' header says) or \uN?.
                 if (fileType == FileType.rtf)
                 {
-                    htmlOutput = Regex.Replace(htmlOutput, "[^\u0000-\u007F]", m => m.Value[0] < 256 ? "\\'" + ((int)m.Value[0]).ToString("x2") : "\\u" + (int)m.Value[0] + "?");
+                    htmlOutput = Regex.Replace(htmlOutput, "[^\u0000-\u007F]", m => rtfChar(m.Value[0]));
                 }
 
                 return htmlOutput;
@@ -110,9 +111,19 @@ namespace oduklient
 
         protected const string scriptFolder = @"xslt\";
 
+        static Encoding cp1250 = Encoding.GetEncoding(1250);
+
+        static string rtfChar(char c)
+        {
+            byte[] b = cp1250.GetBytes(c.ToString());
+            return cp1250.GetString(b) == c.ToString() ? "\\'" + b[0].ToString("x2") : "\\u" + (int)c + "?";
+        }
+
         /// <summary>
-        /// Mono's RichTextBox writes a character above 255 as \'hhh (\'159 for ř), which it reads back
-        /// wrongly; each is written as \uN? here, found in the order of the box's text.
+        /// Mono's RichTextBox writes code page 1252 and a character above 255 as \'hhh (\'159 for ř),
+        /// which it reads back wrongly; each character above 127 is written as rtfChar here, found in
+        /// the order of the box's text. A \uN? would begin a run of its own, and Mono gives a run of
+        /// one character the format of the run before it.
         /// </summary>
         public static string monoRtf(string rtf, string text)
         {
@@ -120,14 +131,14 @@ namespace oduklient
             int pos = 0;
             foreach (char c in text)
             {
-                if (c < 256) continue;
+                if (c < 128) continue;
                 string hex = "\\'" + ((int)c).ToString("X2");
                 int i = rtf.IndexOf(hex, pos, StringComparison.Ordinal);
                 if (i < 0) continue;
-                sb.Append(rtf, pos, i - pos).Append("\\u").Append((int)c).Append('?');
+                sb.Append(rtf, pos, i - pos).Append(rtfChar(c));
                 pos = i + hex.Length;
             }
-            return sb.Append(rtf, pos, rtf.Length - pos).ToString();
+            return sb.Append(rtf, pos, rtf.Length - pos).ToString().Replace("\\ansicpg1252", "\\ansicpg1250");
         }
 
         protected void initXslTransform()

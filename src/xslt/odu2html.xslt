@@ -11,7 +11,7 @@
       </head>
       <body>
         <h1><xsl:value-of select="odu/head/title"/></h1>
-        <p><xsl:apply-templates select="odu/body/node()|body/node()"/></p>
+        <div><xsl:apply-templates select="odu/body/node()|body/node()"/></div>
       </body>
     </html>
   </xsl:template>
@@ -22,7 +22,7 @@
     <xsl:if test="$p and (not(@ws) or @ws='all' or @ws='left' or not($p/@ws) or $p/@ws='all' or $p/@ws='right')">
       <xsl:text> </xsl:text>
     </xsl:if>
-    <span class="{name()}"><xsl:apply-templates select="node()[not(self::r or self::other)]"/></span>
+    <xsl:if test="node()[not(self::r or self::other)]"><span class="{name()}"><xsl:apply-templates select="node()[not(self::r or self::other)]"/></span></xsl:if>
     <xsl:for-each select="r"><xsl:text> </xsl:text><span class="r"><xsl:value-of select="."/></span></xsl:for-each>
     <xsl:for-each select="other"><xsl:text> </xsl:text><span class="other">[<xsl:value-of select="."/>]</span></xsl:for-each>
     <xsl:if test="@title != ''"><xsl:text> </xsl:text><span class="title">(<xsl:value-of select="@title"/>)</span></xsl:if>

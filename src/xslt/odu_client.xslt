@@ -6,17 +6,12 @@
   <xsl:output method="text"/>
   <xsl:variable name="view" select="'default'"/>
   <xsl:variable name="txt" select="false()"/>
-  <!-- Mono's RichTextBox gives a run whose first piece of text is one character (a character above 255
-       makes a piece of its own) the format of the run before it; such a run takes its format onto the
-       last two characters of the marker before it. -->
-  <xsl:variable name="safe"> !"#$%&amp;'()*+,-./0123456789:;&lt;=>?@ABCDEFGHIJKLMNOPQRSTUVWXYZ[\]^_`abcdefghijklmnopqrstuvwxyz{|}~ ¡¢£¤¥¦§¨©ª«¬­®¯°±²³´µ¶·¸¹º»¼½¾¿ÀÁÂÃÄÅÆÇÈÉÊËÌÍÎÏÐÑÒÓÔÕÖ×ØÙÚÛÜÝÞßàáâãäåæçèéêëìíîïðñòóôõö÷øùúûüýþÿ</xsl:variable>
-
   <xsl:template match="/">
     <xsl:choose>
       <xsl:when test="odu|body">
         <!-- Colours: text, markers, deleted, replacement, comment. Mono rebuilds the table in the order of
              first use, so a tagged document uses them first in this order (a spliced \cfN keeps its colour). -->
-        <xsl:if test="not($txt)">{\rtf1\ansi\ansicpg1252\deff0{\fonttbl{\f0\fswiss Arial;}}{\colortbl\red0\green0\blue0;\red170\green170\blue170;\red220\green0\blue0;\red0\green140\blue0;\red0\green0\blue220;}\viewkind4\uc1\pard\fs24 </xsl:if>
+        <xsl:if test="not($txt)">{\rtf1\ansi\ansicpg1250\deff0{\fonttbl{\f0\fswiss Arial;}}{\colortbl\red0\green0\blue0;\red170\green170\blue170;\red220\green0\blue0;\red0\green140\blue0;\red0\green0\blue220;}\viewkind4\uc1\pard\fs24 </xsl:if>
         <xsl:if test="$view='tagged'">{\fs2\cf0 @@}{\fs2\cf1 @@}{\fs2\cf2 @@}{\fs2\cf3 @@}{\fs2\cf4 @@}{\fs2\cf1 ##oduS@@}</xsl:if>
         <xsl:apply-templates select="odu/body/node()|body/node()"/>
         <xsl:if test="$view='tagged'">{\fs2\cf1 ##oduE@@}</xsl:if>
@@ -75,40 +70,29 @@
     </xsl:choose>
   </xsl:template>
 
-  <!-- Marker ##odu@@{t}NAME ID##oduend@@ (tagged view only); tail: the format of a text that follows. -->
+  <!-- Marker ##odu@@{t}NAME ID##oduend@@ (tagged view only), found whole in the RTF by Correction. -->
   <xsl:template name="mark">
     <xsl:param name="t"/>
-    <xsl:param name="next" select="/.."/>
     <xsl:if test="$view='tagged' and @id">
-      <xsl:value-of select="concat('{\fs2\cf1 ##odu@@', $t, name(), ' ', @id, '##oduend')"/>
-      <xsl:choose>
-        <xsl:when test="$next and (string-length($next) = 1 or translate(substring($next, 1, 2), $safe, '') != '')">
-          <xsl:text>}{\fs24\cf0</xsl:text><xsl:apply-templates select="$next/.." mode="fmt"/><xsl:text> @@}</xsl:text>
-        </xsl:when>
-        <xsl:otherwise>@@}</xsl:otherwise>
-      </xsl:choose>
+      <xsl:value-of select="concat('{\fs2\cf1 ##odu@@', $t, name(), ' ', @id, '##oduend@@}')"/>
     </xsl:if>
   </xsl:template>
 
   <xsl:template name="open">
-    <xsl:call-template name="mark">
-      <xsl:with-param name="t" select="'+'"/>
-      <xsl:with-param name="next" select="node()[1][self::text()]"/>
-    </xsl:call-template>
+    <xsl:call-template name="mark"><xsl:with-param name="t" select="'+'"/></xsl:call-template>
   </xsl:template>
 
   <xsl:template name="close">
-    <xsl:call-template name="mark">
-      <xsl:with-param name="t" select="'-'"/>
-      <xsl:with-param name="next" select="following-sibling::node()[1][self::text()]"/>
-    </xsl:call-template>
+    <xsl:call-template name="mark"><xsl:with-param name="t" select="'-'"/></xsl:call-template>
   </xsl:template>
 
   <!-- The reader drops a space between two elements: ws gives it back. -->
   <xsl:template name="ws">
     <xsl:variable name="p" select="preceding-sibling::node()[1][self::*][not(self::br or self::h1 or self::h2 or self::h3)]"/>
     <xsl:variable name="v"><xsl:apply-templates select="$p" mode="vanish"/></xsl:variable>
-    <xsl:if test="$p and $v != '1' and (not(@ws) or @ws='all' or @ws='left' or not($p/@ws) or $p/@ws='all' or $p/@ws='right')">
+    <xsl:variable name="pp" select="$p/preceding-sibling::node()[1]"/>
+    <xsl:if test="$p and ($v != '1' and (not($p/@ws) or $p/@ws='all' or $p/@ws='right' or not(@ws) or @ws='all' or @ws='left')
+        or $v = '1' and (not(@ws) or @ws='all' or @ws='left') and not($pp[self::text()] and substring($pp, string-length($pp)) = ' '))">
       <xsl:text> </xsl:text>
     </xsl:if>
   </xsl:template>
@@ -138,7 +122,7 @@
       <xsl:for-each select="r">
         <xsl:call-template name="run">
           <xsl:with-param name="fmt" select="'\cf3'"/>
-          <xsl:with-param name="s" select="concat(substring(' ', 1, number(../../chg or string-length(.) = 1)), .)"/>
+          <xsl:with-param name="s" select="concat(substring(' ', 1, number(parent::chg or $view = 'tagged' and string-length(.) = 1)), .)"/>
         </xsl:call-template>
       </xsl:for-each>
       <xsl:for-each select="other">
