@@ -87,11 +87,10 @@ namespace oduklient
             // The converted inner content is put in its own RTF group so its formatting ends at
             // the closing brace.
             str.Append('{');
-            // For a discarded correction the inner content is shown again with \v0, and the
-            // spacing flags put back the spaces on each side.
+            // For a discarded correction the inner content is shown again, and the spacing flags
+            // put back the spaces on each side (no \v0: Mono's RichTextBox hides the text after it).
             if (discarded)
             {
-                str.Append("\\v0 ");
                 if (wsL) str.Append(" ");
                 str.Append(xsltScript.convertOdu(xmlInner));
                 if (wsR) str.Append(" ");
