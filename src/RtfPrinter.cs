@@ -115,6 +115,7 @@ namespace oduklient
             Style style = new Style { size = 24 };
             StringBuilder run = new StringBuilder();
             string fontName = "";
+            Encoding codePage = Encoding.GetEncoding(1252);
             int red = 0, green = 0, blue = 0;
 
             void flush(bool newLine)
@@ -156,11 +157,8 @@ namespace oduklient
                         i = j;
                         if (symbol == '\'')
                         {
-                            // Mono writes a character's code in as many hex digits as it needs
-                            // (\'E1 for á, \'159 for ř, \'201E for „); other writers use two.
-                            int n = rtf[j + 1] >= '8' ? 2 : rtf[j + 1] == '2' && rtf[j + 2] <= '2' ? 4 : 3;
-                            add((char)int.Parse(rtf.Substring(j + 1, n), NumberStyles.HexNumber));
-                            i = j + n;
+                            add(codePage.GetString(new byte[] { byte.Parse(rtf.Substring(j + 1, 2), NumberStyles.HexNumber) })[0]);
+                            i = j + 2;
                         }
                         else if (symbol == '*') style.dest = skip;
                         else if (symbol == '~') add(' ');
@@ -177,6 +175,7 @@ namespace oduklient
                     if (style.dest != text && word != "f" && word != "red" && word != "green" && word != "blue") continue;
                     switch (word)
                     {
+                        case "ansicpg": codePage = Encoding.GetEncoding(value); break;
                         case "fonttbl": style.dest = fontTable; break;
                         case "colortbl": style.dest = colorTable; break;
                         case "stylesheet": case "info": case "pict": case "header": case "footer": style.dest = skip; break;
