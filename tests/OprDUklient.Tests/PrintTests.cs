@@ -2,8 +2,8 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -25,20 +25,28 @@ namespace oduklient.Tests
             FormEdit form = Ui.Run(() => { FormEdit f = new FormEdit(path, FileMode.offline); f.Show(); return f; });
             try
             {
-                ToolStripItem item = Ui.Run(() => Ui.Find<MenuStrip>(form, "menuStrip1").Items.Find("printPreviewToolStripMenuItem", true)[0]);
-                // The preview dialog is modal: it is read and closed from the UI thread's timer meanwhile.
-                Task click = Task.Run(() => Ui.Run(() => item.PerformClick()));
-                Assert.True(Ui.WaitFor(() => Application.OpenForms.OfType<PrintPreviewDialog>().Any()));
+                ToolStripItem item = (ToolStripItem)typeof(FormEdit).GetField("printPreviewToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                // The preview dialog is modal: a timer reads its document's pages and closes it.
                 PreviewPageInfo[] pages = Ui.Run(() =>
                 {
-                    PrintPreviewDialog dialog = Application.OpenForms.OfType<PrintPreviewDialog>().First();
-                    PreviewPrintController controller = new PreviewPrintController();
-                    dialog.Document.PrintController = controller;
-                    dialog.Document.Print();
-                    dialog.Close();
-                    return controller.GetPreviewPageInfo();
+                    PreviewPageInfo[] found = null;
+                    Timer timer = new Timer { Interval = 100 };
+                    timer.Tick += (s, e) =>
+                    {
+                        PrintPreviewDialog dialog = Application.OpenForms.OfType<PrintPreviewDialog>().FirstOrDefault();
+                        if (dialog == null) return;
+                        timer.Stop();
+                        PreviewPrintController controller = new PreviewPrintController();
+                        dialog.Document.PrintController = controller;
+                        dialog.Document.Print();
+                        found = controller.GetPreviewPageInfo();
+                        dialog.Close();
+                    };
+                    timer.Start();
+                    item.PerformClick();
+                    timer.Dispose();
+                    return found;
                 });
-                click.Wait();
 
                 Assert.Equal(2, pages.Length);
                 Bitmap first = (Bitmap)pages[0].Image, second = (Bitmap)pages[1].Image;
