@@ -42,6 +42,7 @@ namespace oduklient
             if (listBoxWords.SelectedItem != null)
             {
                 parent.findWordInDocument((string)listBoxWords.SelectedItem);
+                parent.Activate();
             }
         }
 
