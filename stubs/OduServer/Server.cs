@@ -16,14 +16,14 @@ namespace OduServer
         readonly HttpListener listener = new HttpListener();
         readonly string seed;
         readonly Service service;
-        /// <summary>The address answered and the working data folder (a fresh copy of the seed).</summary>
+        /// <summary>The address answered and the working data folder (a fresh copy of the seed, made at the start).</summary>
         public readonly string Url, Data;
 
-        public Server(string url, string seed)
+        public Server(string url, string seed, string data)
         {
             Url = url;
             this.seed = Path.GetFullPath(seed);
-            Data = Path.Combine(Path.GetTempPath(), "OduServer-" + Guid.NewGuid().ToString("N"));
+            Data = Path.GetFullPath(data);
             Reset();
             service = new Service(Data);
             // A listener prefix ends with '/': listen on the folder of the address.

@@ -32,9 +32,9 @@ namespace oduklient.Tests
                 free.Start();
                 int port = ((IPEndPoint)free.LocalEndpoint).Port;
                 free.Stop();
+                string dir = System.AppDomain.CurrentDomain.BaseDirectory;
                 server = new OduServer.Server("http://127.0.0.1:" + port + "/oduserver/index.php",
-                    Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "OduServerSeed"));
-                System.AppDomain.CurrentDomain.DomainUnload += (s, e) => Directory.Delete(server.Data, true);
+                    Path.Combine(dir, "OduServerSeed"), Path.Combine(dir, "OduServerData"));
             }
             return server;
         }
