@@ -642,7 +642,8 @@ namespace oduklient
         private OduTagsParser.SelectionInfo rtfSelection()
         {
             int selStart = rtfBox.SelectionStart;
-            int selLength = rtfBox.SelectionLength;
+            // Mono's SelectionLength counts one too many across a line break or on a wrapped line.
+            int selLength = rtfBox.SelectedText.Length;
 
             string selRtf = XsltScript.monoRtf(rtfBox.SelectedRtf, rtfBox.SelectedText);
             string selText = rtfBox.SelectedText;

@@ -127,7 +127,7 @@ namespace oduklient.Tests
                 return f.bodyxml;
             });
             Assert.Empty(Ui.Messages);
-            Assert.Contains("Ahoj red big", Ui.Run(() => text(view("correctTransform"), "<body>" + body + "</body>")));
+            Assert.Contains("Ahoj red big car", Ui.Run(() => text(view("correctTransform"), "<body>" + body + "</body>")));
         }
     }
 }
