@@ -1,8 +1,10 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Globalization;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -56,8 +58,21 @@ namespace oduklient
             doc.BeginPrint += (s, e) => next = 0;
             doc.PrintPage += (s, e) =>
             {
-                // Mono's printer graphics takes a display unit (1/100 inch) for a point.
-                if (Type.GetType("Mono.Runtime") != null && !doc.PrintController.IsPreview) { e.Graphics.ResetTransform(); e.Graphics.ScaleTransform(0.72f, 0.72f); }
+                if (Type.GetType("Mono.Runtime") != null && !doc.PrintController.IsPreview)
+                {
+                    // Mono's printer graphics takes a display unit (1/100 inch) for a point.
+                    e.Graphics.ResetTransform();
+                    e.Graphics.ScaleTransform(0.72f, 0.72f);
+                    // Mono 6.8 gives the job's name to a copy of its DOCINFO struct only: it is set in the table.
+                    Hashtable docs = (Hashtable)typeof(PrintDocument).Assembly.GetType("System.Drawing.Printing.PrintingServicesUnix")
+                        .GetField("doc_info", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                    foreach (object key in new ArrayList(docs.Keys))
+                    {
+                        object info = docs[key];
+                        info.GetType().GetField("title").SetValue(info, name);
+                        docs[key] = info;
+                    }
+                }
                 Rectangle m = e.MarginBounds;
                 float y = m.Top;
                 while (next < pieces.Count)
@@ -102,8 +117,8 @@ namespace oduklient
         struct Style { public int size, font, color, dest; public bool bold, italic, strike; }
 
         /// <summary>
-        /// Reads RTF as Mono's RichTextBox writes it (and the usual control words of other writers) into
-        /// pieces: words, single spaces and "\n" for each paragraph or line end.
+        /// Reads RTF as Mono's RichTextBox writes it into pieces: words, single spaces and "\n" for each
+        /// paragraph or line end. Groups of fonts, colours and \* are not text.
         /// </summary>
         static List<Piece> read(string rtf)
         {
@@ -161,9 +176,7 @@ namespace oduklient
                             i = j + 2;
                         }
                         else if (symbol == '*') style.dest = skip;
-                        else if (symbol == '~') add(' ');
                         else if (symbol == '\\' || symbol == '{' || symbol == '}') add(symbol);
-                        else if (symbol == '\r' || symbol == '\n') flush(true);
                         continue;
                     }
                     int k = j;
@@ -172,13 +185,11 @@ namespace oduklient
                     int value = k > j ? int.Parse(rtf.Substring(j, k - j)) : 1;
                     if (k < rtf.Length && rtf[k] == ' ') k++;
                     i = k - 1;
-                    if (style.dest != text && word != "f" && word != "red" && word != "green" && word != "blue") continue;
                     switch (word)
                     {
                         case "ansicpg": codePage = Encoding.GetEncoding(value); break;
                         case "fonttbl": style.dest = fontTable; break;
                         case "colortbl": style.dest = colorTable; break;
-                        case "stylesheet": case "info": case "pict": case "header": case "footer": style.dest = skip; break;
                         case "red": red = value; break;
                         case "green": green = value; break;
                         case "blue": blue = value; break;
@@ -187,14 +198,12 @@ namespace oduklient
                         case "f": flush(false); style.font = value; break;
                         case "u":
                             add((char)(value < 0 ? value + 65536 : value));
-                            // Skips the one fallback character (\uc1).
-                            i += i + 1 < rtf.Length && rtf[i + 1] == '\\' && rtf[i + 2] == '\'' ? 4 : 1;
+                            i++; // the fallback character
                             break;
                         default:
                             flush(false);
                             switch (word)
                             {
-                                case "plain": style = new Style { size = 24, dest = text }; break;
                                 case "b": style.bold = value != 0; break;
                                 case "i": style.italic = value != 0; break;
                                 case "strike": style.strike = value != 0; break;
