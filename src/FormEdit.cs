@@ -1715,8 +1715,7 @@ namespace oduklient
                         try
                         {
                             // failing here does not cause any trouble, therefore the returned information is not evaluated
-                            int status;
-                            // After a new upload, the copy is set to status 350.
+                            // After a new upload, the copy is set to status 350, which the editor keeps as its status.
                             Program.oduserver.set(Program.login, Program.password, uid, 350, out status);
                         }
                         catch (Exception)
