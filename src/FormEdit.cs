@@ -642,7 +642,8 @@ namespace oduklient
         private OduTagsParser.SelectionInfo rtfSelection()
         {
             int selStart = rtfBox.SelectionStart;
-            int selLength = rtfBox.SelectionLength;
+            // Mono's SelectionLength counts one too many across a line break or on a wrapped line.
+            int selLength = rtfBox.SelectedText.Length;
 
             string selRtf = XsltScript.monoRtf(rtfBox.SelectedRtf, rtfBox.SelectedText);
             string selText = rtfBox.SelectedText;
@@ -1714,8 +1715,7 @@ namespace oduklient
                         try
                         {
                             // failing here does not cause any trouble, therefore the returned information is not evaluated
-                            int status;
-                            // After a new upload, the copy is set to status 350.
+                            // After a new upload, the copy is set to status 350, which the editor keeps as its status.
                             Program.oduserver.set(Program.login, Program.password, uid, 350, out status);
                         }
                         catch (Exception)
