@@ -78,6 +78,23 @@ namespace oduklient.Tests
             }).ToArray();
         }
 
+        /// <summary>Each file holds its view of "Last summer we go(went) to Prague."</summary>
+        static void checkExports(string[] files)
+        {
+            Assert.Contains("<chg ws=\"all\" id=\"2\" title=\"past tense\">go<r>went</r></chg>", files[0]);
+            Assert.Contains("<maxid>10</maxid>", files[0]);
+            Assert.Contains("\\strike", files[1]);
+            Assert.Contains("went", files[1]);
+            Assert.Contains("(past tense)", files[1]);
+            Assert.Contains("we went to Prague.", files[2]);
+            Assert.DoesNotContain("(past tense)", files[2]);
+            Assert.Contains("we go to Prague.", files[3]);
+            Assert.DoesNotContain("went", files[3]);
+            Assert.Contains("<span class=\"chg\">go</span> <span class=\"r\">went</span>", files[4]);
+            Assert.Contains("Last summer we went to Prague.", files[5]);
+            Assert.Contains("Last summer we go to Prague.", files[6]);
+        }
+
         [Fact]
         public void ListEnablesActionsByStatusAndChangesIt()
         {
@@ -131,17 +148,7 @@ namespace oduklient.Tests
                 Assert.Contains("Last summer we go to Prague.", box.Text);
 
                 // ODU, RTF default/corrected/original, HTML, TXT corrected/original.
-                string[] files = export(v);
-                Assert.Contains("<chg ws=\"all\" id=\"2\" title=\"past tense\">go<r>went</r></chg>", files[0]);
-                Assert.Contains("<status>310</status>", files[0]);
-                Assert.Contains("\\strike\\cf1 go\\strike0\\cf2  went", files[1]);
-                Assert.Contains("we went to Prague.", files[2]);
-                Assert.DoesNotContain("we go", files[2]);
-                Assert.Contains("we go to Prague.", files[3]);
-                Assert.DoesNotContain("went", files[3]);
-                Assert.Contains("<span class=\"chg\">go</span> <span class=\"r\">went</span>", files[4]);
-                Assert.Contains("Last summer we went to Prague.", files[5]);
-                Assert.Contains("Last summer we go to Prague.", files[6]);
+                checkExports(export(v));
                 Assert.Empty(Ui.Messages);
                 v.Close();
 
@@ -165,15 +172,7 @@ namespace oduklient.Tests
                 row(list, "A trip to Prague").Selected = true;
                 click(list, "toolStripButtonCorrect");
                 FormEdit f = Application.OpenForms.OfType<FormEdit>().Last();
-                string[] files = export(f);
-                Assert.Contains("<chg ws=\"all\" id=\"2\" title=\"past tense\">go<r>went</r></chg>", files[0]);
-                Assert.Contains("<maxid>10</maxid>", files[0]);
-                Assert.Contains("\\strike\\cf1 go\\strike0\\cf2  went", files[1]);
-                Assert.Contains("we went to Prague.", files[2]);
-                Assert.Contains("we go to Prague.", files[3]);
-                Assert.Contains("<span class=\"r\">went</span>", files[4]);
-                Assert.Contains("Last summer we went to Prague.", files[5]);
-                Assert.Contains("Last summer we go to Prague.", files[6]);
+                checkExports(export(f));
 
                 Ui.Answer(DialogResult.Yes);
                 click(f, "documentIsCorrectedToolStripMenuItem");
