@@ -492,6 +492,8 @@ public class OduTagsParser
                 {
                     int tagEnd = taggedText.IndexOf(tt.oduTagClose, openTagIndex) + tt.oduTagClose.Length;
                     int tagLength = tagEnd - tagStartPos;
+                    // A marker left unfinished (the selection starts inside it) ends the text.
+                    if (tagLength <= 0) break;
                     string tagStr = taggedText.Substring(tagStartPos, tagLength);
                     OdutagInfo tag = new OdutagInfo(tagStr);
                     CorrTag corrTag = Correction.tagName2corTag(tag.name);

@@ -90,6 +90,10 @@ namespace oduklient.Tests
             Ui.Run(() =>
             {
                 FormEdit f = open(Odu);
+                // the replacement shown beside a chg leads to it too
+                key(f, "## the", 4, 1, Keys.Return);
+                Assert.Equal("the", all<TextBox>(f.panelCorrections)[0].Text);
+                f.panelCorrections_deactivate();
                 key(f, "velmi", 2, 1, Keys.Return);
                 TextBox comment = all<TextBox>(f.panelCorrections)[1];
                 Assert.Equal("navíc", comment.Text);
