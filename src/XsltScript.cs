@@ -120,7 +120,7 @@ namespace oduklient
         }
 
         /// <summary>
-        /// Mono's RichTextBox writes code page 1252 and a character above 255 as \'hhh (\'159 for ř),
+        /// Mono's RichTextBox writes code page 1252 (and charset 0) and a character above 255 as \'hhh (\'159 for ř),
         /// which it reads back wrongly; each character above 127 is written as rtfChar here, found in
         /// the order of the box's text. A \uN? would begin a run of its own, and Mono gives a run of
         /// one character the format of the run before it.
@@ -138,7 +138,7 @@ namespace oduklient
                 sb.Append(rtf, pos, i - pos).Append(rtfChar(c));
                 pos = i + hex.Length;
             }
-            return sb.Append(rtf, pos, rtf.Length - pos).ToString().Replace("\\ansicpg1252", "\\ansicpg1250");
+            return sb.Append(rtf, pos, rtf.Length - pos).ToString().Replace("\\ansicpg1252", "\\ansicpg1250").Replace("\\fcharset0", "\\fcharset238");
         }
 
         protected void initXslTransform()

@@ -11,7 +11,7 @@
       <xsl:when test="odu|body">
         <!-- Colours: text, markers, deleted, replacement, comment. Mono rebuilds the table in the order of
              first use, so a tagged document uses them first in this order (a spliced \cfN keeps its colour). -->
-        <xsl:if test="not($txt)">{\rtf1\ansi\ansicpg1250\deff0{\fonttbl{\f0\fswiss Arial;}}{\colortbl\red0\green0\blue0;\red170\green170\blue170;\red220\green0\blue0;\red0\green140\blue0;\red0\green0\blue220;}\viewkind4\uc1\pard\fs24 </xsl:if>
+        <xsl:if test="not($txt)">{\rtf1\ansi\ansicpg1250\deff0{\fonttbl{\f0\fswiss\fcharset238 Arial;}}{\colortbl\red0\green0\blue0;\red170\green170\blue170;\red220\green0\blue0;\red0\green140\blue0;\red0\green0\blue220;}\viewkind4\uc1\pard\fs24 </xsl:if>
         <xsl:if test="$view='tagged'">{\fs12\cf0 @@}{\fs12\cf1 @@}{\fs12\cf2 @@}{\fs12\cf3 @@}{\fs12\cf4 @@}{\fs12\cf1 ##oduS@@}</xsl:if>
         <xsl:apply-templates select="odu/body/node()|body/node()"/>
         <xsl:if test="$view='tagged'">{\fs12\cf1 ##oduE@@}</xsl:if>
@@ -23,13 +23,15 @@
 
   <xsl:template match="text()">
     <xsl:variable name="v"><xsl:apply-templates select="preceding-sibling::node()[1][self::*]" mode="vanish"/></xsl:variable>
+    <xsl:variable name="b" select="preceding-sibling::node()[2][self::text()]"/>
     <xsl:call-template name="run">
       <xsl:with-param name="fmt"><xsl:apply-templates select=".." mode="fmt"/></xsl:with-param>
-      <xsl:with-param name="s" select="substring(., 1 + number($v = '1' and starts-with(., ' ')))"/>
+      <xsl:with-param name="s" select="substring(., 1 + number($v = '1' and starts-with(., ' ') and substring($b, string-length($b)) = ' '))"/>
     </xsl:call-template>
   </xsl:template>
 
-  <!-- An element left out of this view: the text after it loses its leading space. -->
+  <!-- An element left out of this view: the text after it loses its leading space when the text
+       before it ends with one. -->
   <xsl:template match="*" mode="vanish"/>
 
   <!-- RTF format of the text inside an element. -->
