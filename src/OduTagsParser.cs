@@ -292,6 +292,8 @@ public class OduTagsParser
             if (tagSufFirstPos > -1)
             {
                 int tagEnd = taggedSuf.IndexOf(tt.oduTagClose) + tt.oduTagClose.Length;
+                // A selection ending inside a marker leaves that marker's end first: refused as a crossing.
+                if (tagEnd < tagSufFirstPos) { tagCrossing = true; return; }
                 int tagLength = tagEnd - tagSufFirstPos;
                 string tagStr = taggedSuf.Substring(tagSufFirstPos, tagLength);
                 tagSufFirst = new OdutagInfo(tagStr);

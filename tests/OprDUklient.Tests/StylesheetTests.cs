@@ -30,6 +30,7 @@ namespace oduklient.Tests
         [Fact]
         public void ViewsGiveTheirText()
         {
+            Ui.Reset();
             var views = Ui.Run(() => new XsltScript[] { view("correctTransform"), view("originalTransform"), view("defaultTransform").printScript }
                 .Select(s => text(s, Odu).TrimEnd()).ToArray());
             Assert.Equal("", string.Join("|", Ui.Messages));
@@ -90,6 +91,9 @@ namespace oduklient.Tests
             Ui.Run(() =>
             {
                 FormEdit f = open(Odu);
+                // a selection ending inside a marker is refused, not a crash
+                key(f, "kůň ##", 0, 6, Keys.Delete);
+                Assert.Single(Ui.Messages);
                 // the replacement shown beside a chg leads to it too
                 key(f, "## the", 4, 1, Keys.Return);
                 Assert.Equal("the", all<TextBox>(f.panelCorrections)[0].Text);
@@ -110,7 +114,7 @@ namespace oduklient.Tests
                 f.changedSinceSave = false;
                 f.Close();
             });
-            Assert.Empty(Ui.Messages);
+            Assert.Single(Ui.Messages);
         }
 
         [Fact]
