@@ -116,14 +116,14 @@ namespace oduklient
         static string rtfChar(char c)
         {
             byte[] b = cp1250.GetBytes(c.ToString());
-            return cp1250.GetString(b) == c.ToString() ? "\\'" + b[0].ToString("x2") : "\\u" + (int)c + "?";
+            return cp1250.GetString(b) == c.ToString() ? "\\'" + b[0].ToString("x2") : "\\u" + (short)c + "?";
         }
 
         /// <summary>
-        /// Mono's RichTextBox writes code page 1252 (and charset 0) and a character above 255 as \'hhh (\'159 for ř),
-        /// which it reads back wrongly; each character above 127 is written as rtfChar here, found in
-        /// the order of the box's text. A \uN? would begin a run of its own, and Mono gives a run of
-        /// one character the format of the run before it.
+        /// Mono's RichTextBox writes code page 1252 (charset 0) and a character above 255 as \'hhh
+        /// (\'159 for ř), which it reads back wrongly; each character above 127 is written as rtfChar
+        /// here, found in the order of the box's text. (\'hh rather than \uN?: Mono reads \uN? as a run
+        /// of its own, and it gives a run of one character the format of the run before it.)
         /// </summary>
         public static string monoRtf(string rtf, string text)
         {
