@@ -6,12 +6,12 @@ using Xunit;
 
 namespace oduklient.Tests
 {
-    /// <summary>The document list read from the web service stand-in through the proxy.</summary>
+    /// <summary>The document list read through the proxy from the web service stand-in.</summary>
     public class WebServiceTests
     {
         static readonly Type program = typeof(FormEdit).Assembly.GetType("oduklient.Program");
 
-        /// <summary>Shows the list (Program.formList.show()), presses Refresh and returns its rows.</summary>
+        /// <summary>Shows the list (Program.formList.show()), presses Refresh, returns the rows' texts, closes it.</summary>
         static string[][] refreshList()
         {
             return Ui.Run(() =>
@@ -27,7 +27,7 @@ namespace oduklient.Tests
         }
 
         [Fact]
-        public void ListShowsSeedDocuments()
+        public void RefreshListsSeedDocuments()
         {
             Server.Reset();
             Server.LogIn(Server.Password);
@@ -41,7 +41,7 @@ namespace oduklient.Tests
         }
 
         [Fact]
-        public void WrongPasswordShowsErrorAndNoRows()
+        public void WrongPasswordListShowsErrorAndNoRows()
         {
             Server.LogIn("wrong");
             Ui.Reset();
