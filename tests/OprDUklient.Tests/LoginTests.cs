@@ -10,6 +10,7 @@ namespace oduklient.Tests
     {
         static FormLogin LogIn(string password)
         {
+            Server.Reset();
             Ui.Reset();
             return Ui.Run(() =>
             {
