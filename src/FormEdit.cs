@@ -1902,11 +1902,11 @@ namespace oduklient
 
         public void updateMacrosMenu()
         {
-            // Removes the old macro items from the menu before rebuilding it, so the items are not
-            // duplicated.
-            foreach (ToolStripMenuItem m in Macros.macrosMenu)
+            // Removes this window's old macro items (Tag = key) from the menu before rebuilding it, so
+            // the items are not duplicated; Macros.macrosMenu holds only the last window's items.
+            for (int i = macrosToolStripMenuItem.DropDownItems.Count - 1; i >= 0; i--)
             {
-                macrosToolStripMenuItem.DropDownItems.Remove(m);
+                if (macrosToolStripMenuItem.DropDownItems[i].Tag is char) macrosToolStripMenuItem.DropDownItems.RemoveAt(i);
             }
             Macros.setMacrosMenu(macrosToolStripMenuItem.DropDownItems, macroToolStripMenuItem_Click);
 
