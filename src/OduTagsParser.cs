@@ -292,6 +292,8 @@ public class OduTagsParser
             if (tagSufFirstPos > -1)
             {
                 int tagEnd = taggedSuf.IndexOf(tt.oduTagClose) + tt.oduTagClose.Length;
+                // A selection ending inside a marker leaves that marker's end first: refused as a crossing.
+                if (tagEnd < tagSufFirstPos) { tagCrossing = true; return; }
                 int tagLength = tagEnd - tagSufFirstPos;
                 string tagStr = taggedSuf.Substring(tagSufFirstPos, tagLength);
                 tagSufFirst = new OdutagInfo(tagStr);
@@ -492,6 +494,8 @@ public class OduTagsParser
                 {
                     int tagEnd = taggedText.IndexOf(tt.oduTagClose, openTagIndex) + tt.oduTagClose.Length;
                     int tagLength = tagEnd - tagStartPos;
+                    // A marker left unfinished (the selection starts inside it) ends the text.
+                    if (tagLength <= 0) break;
                     string tagStr = taggedText.Substring(tagStartPos, tagLength);
                     OdutagInfo tag = new OdutagInfo(tagStr);
                     CorrTag corrTag = Correction.tagName2corTag(tag.name);
