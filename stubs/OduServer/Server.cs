@@ -69,6 +69,8 @@ namespace OduServer
                     answer = "<soap:Fault><faultcode>soap:Server</faultcode><faultstring>" + SecurityElement.Escape(e.Message) + "</faultstring></soap:Fault>";
                 }
                 byte[] b = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"" + soap + "\"><soap:Body>" + answer + "</soap:Body></soap:Envelope>");
+                // One request a connection: Mono's client failed on reused connections ("Error writing headers").
+                c.Response.KeepAlive = false;
                 c.Response.ContentType = "text/xml; charset=utf-8";
                 c.Response.ContentLength64 = b.Length;
                 c.Response.OutputStream.Write(b, 0, b.Length);
