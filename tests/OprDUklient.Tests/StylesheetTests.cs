@@ -85,6 +85,24 @@ namespace oduklient.Tests
         }
 
         [Fact]
+        public void CorrectingInAnotherViewAsksToSwitchBack()
+        {
+            Ui.Reset();
+            Ui.Answer(DialogResult.Yes);
+            Ui.Run(() =>
+            {
+                FormEdit f = open(Odu);
+                var views = Ui.Find<ToolStrip>(f, "toolStrip1").Items.OfType<ToolStripComboBox>().First();
+                views.SelectedIndex = 1;
+                key(f, "dog", 0, 3, Keys.Delete);
+                Assert.Equal(0, views.SelectedIndex);
+                Assert.DoesNotContain("dog</del>", f.bodyxml);
+                f.Close();
+            });
+            Assert.Single(Ui.Messages);
+        }
+
+        [Fact]
         public void ExistingCorrectionIsEditedAndDiscarded()
         {
             Ui.Reset();
