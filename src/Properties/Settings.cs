@@ -18,6 +18,15 @@ namespace oduklient.Properties {
         }
 
         /// <summary>
+        /// Mono's settings provider writes a setting that was only read, still at its default, as an
+        /// empty value; each one is set to its own value first, so that a save keeps every default.
+        /// </summary>
+        public override void Save() {
+            foreach (global::System.Configuration.SettingsProperty p in this.Properties) this[p.Name] = this[p.Name];
+            base.Save();
+        }
+
+        /// <summary>
         /// Address of the web service the client calls. It is user-scoped, so a changed server is
         /// saved for each Windows user and the default is used until then.
         /// </summary>

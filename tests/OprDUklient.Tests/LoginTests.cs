@@ -1,4 +1,6 @@
+using System;
 using System.Configuration;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -27,6 +29,12 @@ namespace oduklient.Tests
             });
         }
 
+        static ApplicationSettingsBase Settings()
+        {
+            return (ApplicationSettingsBase)typeof(FormEdit).Assembly.GetType("oduklient.Properties.Settings")
+                .GetProperty("Default", BindingFlags.Public | BindingFlags.Static).GetValue(null);
+        }
+
         static FormList List()
         {
             return Application.OpenForms.OfType<FormList>().FirstOrDefault();
@@ -41,13 +49,42 @@ namespace oduklient.Tests
             Assert.Equal(4, Ui.Run(() => Ui.Find<ListView>(List(), "listView1").Items.Count));
 
             // Read back from the saved file: login and password kept, the server back to its default.
-            ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(FormEdit).Assembly.GetType("oduklient.Properties.Settings")
-                .GetProperty("Default", BindingFlags.Public | BindingFlags.Static).GetValue(null);
+            ApplicationSettingsBase settings = Settings();
             settings.Reload();
             Assert.Equal(Server.Login, settings["login"]);
             Assert.Equal(Server.Password, settings["password"]);
             Assert.False((bool)settings["rememberServer"]);
             Assert.Equal(settings.Properties["oduklient_oduserver_ODUserver"].DefaultValue, settings["oduklient_oduserver_ODUserver"]);
+            Ui.Run(() => List().Close());
+        }
+
+        [Fact]
+        public void OfflineSaveKeepsTheDefaultServerForTheNextStart()
+        {
+            // A new user: no settings file (this test run's, under $XDG_DATA_HOME), every setting at its default.
+            ApplicationSettingsBase settings = Settings();
+            foreach (string file in Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "user.config", SearchOption.AllDirectories))
+                if (file.Contains("OprDUklient.Tests")) File.Delete(file);
+            settings.Reload();
+            Ui.Reset();
+            Ui.Run(() =>
+            {
+                object holder = typeof(FormEdit).Assembly.GetType("oduklient.Program").GetField("formOfflineWork").GetValue(null);
+                Form offline = (Form)holder.GetType().GetMethod("show").Invoke(holder, null);
+                Ui.Find<TextBox>(offline, "textBoxName").Text = "Ann";
+                Ui.Find<TextBox>(offline, "textBoxEmail").Text = "ann@example.org";
+                Ui.Find<Button>(offline, "buttonNew").PerformClick();
+                Application.OpenForms.OfType<FormNewDocument>().Single().Close();
+                offline.Close();
+            });
+
+            // The next start reads the saved file.
+            settings.Reload();
+            Assert.Equal("Ann", settings["offlineName"]);
+            Assert.Equal(settings.Properties["oduklient_oduserver_ODUserver"].DefaultValue, settings["oduklient_oduserver_ODUserver"]);
+            FormLogin f = LogIn(Server.Password);
+            Assert.True(Ui.WaitFor(() => List() != null && !f.Visible));
+            Assert.Empty(Ui.Messages);
             Ui.Run(() => List().Close());
         }
 
