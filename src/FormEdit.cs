@@ -635,9 +635,8 @@ namespace oduklient
         public static bool insWsAll { get; private set; }
 
         /// <summary>
-        /// Builds the selection description the tag parser works from. The box is briefly edited
-        /// and then put back, so the displayed text and the selection are unchanged when this
-        /// returns.
+        /// Builds the selection description the tag parser works from. A copy of the box is
+        /// edited, so the displayed text and the selection are unchanged when this returns.
         /// </summary>
         private OduTagsParser.SelectionInfo rtfSelection()
         {
@@ -654,13 +653,16 @@ namespace oduklient
             String restoredRtf = rtfBox.Rtf;
 
             // The selection is swapped for a marker string so its position can be found in the
-            // full RTF. The original selected RTF and the selection range are captured first,
-            // because both are overwritten here and then restored from those copies.
-            rtfBox.SelectedText = tt.oduTagSelection;
-            String selMarkerRtf = XsltScript.monoRtf(rtfBox.Rtf, rtfBox.Text);
-            rtfBox.Select(selStart, tt.oduTagSelection.Length);
-            rtfBox.SelectedRtf = selRtf;
-            rtfBox.Select(selStart, selLength);
+            // full RTF. This is done in a copy: Mono's SelectedRtf would put the selection back
+            // in the wrong place and formats.
+            String selMarkerRtf;
+            using (RichTextBox copy = new RichTextBox())
+            {
+                copy.Rtf = XsltScript.monoRtf(restoredRtf, origRtf);
+                copy.Select(selStart, selLength);
+                copy.SelectedText = tt.oduTagSelection;
+                selMarkerRtf = XsltScript.monoRtf(copy.Rtf, copy.Text);
+            }
 
             // The marker's position in the RTF splits the document into the part before and the
             // part after the selection. Those halves become textPreXml and textSufXml, and the

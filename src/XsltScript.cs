@@ -138,7 +138,11 @@ namespace oduklient
                 sb.Append(rtf, pos, i - pos).Append(rtfChar(c));
                 pos = i + hex.Length;
             }
-            return sb.Append(rtf, pos, rtf.Length - pos).ToString().Replace("\\ansicpg1252", "\\ansicpg1250").Replace("\\fcharset0", "\\fcharset238");
+            string s = sb.Append(rtf, pos, rtf.Length - pos).ToString();
+            // Mono ends the whole text with a \par of its own, which would read back as one more line.
+            int par = s.LastIndexOf("\\par");
+            if (!text.EndsWith("\n") && par >= 0 && s.Substring(par + 4).Trim() == "}") s = s.Remove(par, 4);
+            return s.Replace("\\ansicpg1252", "\\ansicpg1250").Replace("\\fcharset0", "\\fcharset238");
         }
 
         protected void initXslTransform()

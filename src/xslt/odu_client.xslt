@@ -12,9 +12,9 @@
         <!-- Colours: text, markers, deleted, replacement, comment. Mono rebuilds the table in the order of
              first use, so a tagged document uses them first in this order (a spliced \cfN keeps its colour). -->
         <xsl:if test="not($txt)">{\rtf1\ansi\ansicpg1250\deff0{\fonttbl{\f0\fswiss\fcharset238 Arial;}}{\colortbl\red0\green0\blue0;\red170\green170\blue170;\red220\green0\blue0;\red0\green140\blue0;\red0\green0\blue220;}\viewkind4\uc1\pard\fs24 </xsl:if>
-        <xsl:if test="$view='tagged'">{\fs12\cf0 @@}{\fs12\cf1 @@}{\fs12\cf2 @@}{\fs12\cf3 @@}{\fs12\cf4 @@}{\fs12\cf1 ##oduS@@}</xsl:if>
+        <xsl:if test="$view='tagged'">{\fs24\cf0 @@}{\fs24\cf1 @@}{\fs24\cf2 @@}{\fs24\cf3 @@}{\fs24\cf4 @@}{\fs24\cf1 ##oduS@@}</xsl:if>
         <xsl:apply-templates select="odu/body/node()|body/node()"/>
-        <xsl:if test="$view='tagged'">{\fs12\cf1 ##oduE@@}</xsl:if>
+        <xsl:if test="$view='tagged'">{\fs24\cf1 ##oduE@@}</xsl:if>
         <xsl:if test="not($txt)">}</xsl:if>
       </xsl:when>
       <xsl:otherwise><xsl:apply-templates/></xsl:otherwise>
@@ -76,7 +76,7 @@
   <xsl:template name="mark">
     <xsl:param name="t"/>
     <xsl:if test="$view='tagged' and @id">
-      <xsl:value-of select="concat('{\fs12\cf1 ##odu@@', $t, name(), ' ', @id, '##oduend@@}')"/>
+      <xsl:value-of select="concat('{\fs24\cf1 ##odu@@', $t, name(), ' ', @id, '##oduend@@}')"/>
     </xsl:if>
   </xsl:template>
 
@@ -147,7 +147,7 @@
       </xsl:if>
     </xsl:variable>
     <xsl:if test="$view='tagged' and string($x) != ''">
-      <xsl:value-of select="concat('{\fs12\cf1 ##odu@@-', name(), ' ', @id, '##}')"/>
+      <xsl:value-of select="concat('{\fs24\cf1 ##odu@@-', name(), ' ', @id, '##}')"/>
     </xsl:if>
     <xsl:value-of select="$x"/>
     <xsl:call-template name="close"/>
