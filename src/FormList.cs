@@ -418,7 +418,13 @@ namespace oduklient
             }
             // Author text and title are placed into the mailto string as they are, without
             // encoding.
-            System.Diagnostics.Process.Start("mailto:" + Program.user2text(selDI.student, selDI.studentName) + "?subject=" + selDI.title);
+            string url = "mailto:" + Program.user2text(selDI.student, selDI.studentName) + "?subject=" + selDI.title;
+            try {
+                System.Diagnostics.Process.Start(url);
+            } catch (System.ComponentModel.Win32Exception) {
+                // Mono's shell execute of a URL fails; xdg-open hands it to the desktop's handler.
+                System.Diagnostics.Process.Start("xdg-open", "\"" + url + "\"");
+            }
         }
 
         private void workOfflineToolStripMenuItem_Click(object sender, EventArgs e)

@@ -129,6 +129,25 @@ namespace oduklient.Tests
         }
 
         [Fact]
+        public void EmailToTheAuthorGoesToTheMailClient()
+        {
+            // The mail-client stand-in (stubs/mail.sh) appends each mailto: URL to $HOME/Mail/outbox.
+            string outbox = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "Mail", "outbox");
+            int before = File.Exists(outbox) ? File.ReadAllLines(outbox).Length : 0;
+            Form list = showList();
+            Ui.Run(() =>
+            {
+                row(list, "My school").Selected = true;
+                click(list, "sendEmailToDocumentAuthorToolStripMenuItem");
+                list.Close();
+            });
+            // xdg-open runs apart from the program: wait for its line.
+            for (int i = 0; i < 100 && (!File.Exists(outbox) || File.ReadAllLines(outbox).Length == before); i++)
+                System.Threading.Thread.Sleep(100);
+            Assert.Equal(new[] { "mailto:Anna Smith <anna@example.org>?subject=My school" }, File.ReadAllLines(outbox).Skip(before));
+        }
+
+        [Fact]
         public void ViewerShowsAndExportsEachView()
         {
             Form list = showList();
