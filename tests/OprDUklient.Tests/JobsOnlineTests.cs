@@ -142,8 +142,7 @@ namespace oduklient.Tests
                 list.Close();
             });
             // xdg-open runs apart from the program: wait for its line.
-            for (int i = 0; i < 100 && (!File.Exists(outbox) || File.ReadAllLines(outbox).Length == before); i++)
-                System.Threading.Thread.Sleep(100);
+            Assert.True(Ui.WaitFor(() => File.Exists(outbox) && File.ReadAllLines(outbox).Length > before));
             Assert.Equal(new[] { "mailto:Anna Smith <anna@example.org>?subject=My school" }, File.ReadAllLines(outbox).Skip(before));
         }
 
