@@ -419,9 +419,12 @@ namespace oduklient
             // Author text and title are placed into the mailto string as they are, without
             // encoding.
             string url = "mailto:" + Program.user2text(selDI.student, selDI.studentName) + "?subject=" + selDI.title;
-            try {
+            try
+            {
                 System.Diagnostics.Process.Start(url);
-            } catch (System.ComponentModel.Win32Exception) {
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
                 // Mono's shell execute of a URL fails; xdg-open hands it to the desktop's handler.
                 System.Diagnostics.Process.Start("xdg-open", "\"" + url + "\"");
             }
