@@ -510,8 +510,6 @@ namespace oduklient
                 }
                 else
                 {
-                    // title and class are written without escaping here, unlike in
-                    // CorrectionSimple.
                     str.Append("<wo");
                     str.Append(" ws=\"");
                     str.Append(logWs);
@@ -522,13 +520,13 @@ namespace oduklient
                     if (logC != "")
                     {
                         str.Append(" title=\"");
-                        str.Append(logC);
+                        str.Append(Program.entitiesEncode(logC));
                         str.Append("\"");
                     }
                     if (logClass != "")
                     {
                         str.Append(" class=\"");
-                        str.Append(logClass);
+                        str.Append(Program.entitiesEncode(logClass));
                         str.Append("\"");
                     }
                     str.Append(">");

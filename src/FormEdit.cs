@@ -738,10 +738,12 @@ namespace oduklient
 			}
 			else
 			{
+                FileStream file = null;
                 try
                 {
 
-                    XmlTextReader r = new XmlTextReader(new FileStream(fileName, System.IO.FileMode.Open));
+                    file = new FileStream(fileName, System.IO.FileMode.Open);
+                    XmlTextReader r = new XmlTextReader(file);
                     // With no resolver, the reader fetches no external entities or DTDs referenced
                     // by the file.
                     r.XmlResolver = null;
@@ -773,6 +775,8 @@ namespace oduklient
                 }
                 catch (Exception)
                 {
+                    // The file is released, so that it can be opened again once mended.
+                    if (file != null) file.Close();
                     documentDisplayable = false;
                 }
 			}
@@ -1714,14 +1718,17 @@ namespace oduklient
                             labelSavingStatus.Text = T.tErrDocSavingFailed;
                         }
 
-                        try
+                        if (success)
                         {
-                            // failing here does not cause any trouble, therefore the returned information is not evaluated
-                            // After a new upload, the copy is set to status 350, which the editor keeps as its status.
-                            Program.oduserver.set(Program.login, Program.password, uid, 350, out status);
-                        }
-                        catch (Exception)
-                        {
+                            try
+                            {
+                                // failing here does not cause any trouble, therefore the returned information is not evaluated
+                                // After a new upload, the copy is set to status 350, which the editor keeps as its status.
+                                Program.oduserver.set(Program.login, Program.password, uid, 350, out status);
+                            }
+                            catch (Exception)
+                            {
+                            }
                         }
 
                         if (Program.formList.form != null)
@@ -1767,17 +1774,19 @@ namespace oduklient
                         sfdOdu.FileName = Program.head2docTitle(head);
                         if (sfdOdu.ShowDialog() == DialogResult.OK)
                         {
-                            StreamWriter w = new StreamWriter(sfdOdu.OpenFile());
-                            w.Write(odu);
-                            w.Close();
+                            using (StreamWriter w = new StreamWriter(sfdOdu.OpenFile()))
+                            {
+                                w.Write(odu);
+                            }
                             success = true;
                         }
                     }
                     else
                     { 
-                        StreamWriter w = new StreamWriter(fileName);
-                        w.Write(odu);
-                        w.Close();
+                        using (StreamWriter w = new StreamWriter(fileName))
+                        {
+                            w.Write(odu);
+                        }
                         success = true;
                     }
                 }
@@ -1918,9 +1927,10 @@ namespace oduklient
             sfdOdu.FileName = Program.head2docTitle(head);
             if (sfdOdu.ShowDialog() == DialogResult.OK)
             {
-                StreamWriter w = new StreamWriter(sfdOdu.OpenFile());
-                w.Write(odu);
-                w.Close();
+                using (StreamWriter w = new StreamWriter(sfdOdu.OpenFile()))
+                {
+                    w.Write(odu);
+                }
             }
         }
 
@@ -1937,9 +1947,10 @@ namespace oduklient
                     string text = script.convertOdu(odu);
                     if (text != null)
                     {
-                        StreamWriter w = new StreamWriter(exportFileDialog.OpenFile());
-                        w.Write(text);
-                        w.Close();
+                        using (StreamWriter w = new StreamWriter(exportFileDialog.OpenFile()))
+                        {
+                            w.Write(text);
+                        }
                         success = true;
                     }
                     else

@@ -117,7 +117,7 @@ namespace oduklient
                             // Advances to the element's text, or stops at its end tag when the
                             // element is empty; in that case reader.Value is an empty string and
                             // the field gets "" rather than keeping null.
-                            do
+                            if (!reader.IsEmptyElement) do
                             {
                                 reader.Read();
                                 if (reader.NodeType == XmlNodeType.Text)
@@ -416,9 +416,9 @@ namespace oduklient
                 SystemSounds.Asterisk.Play();
                 return;
             }
-            // Author text and title are placed into the mailto string as they are, without
-            // encoding.
-            string url = "mailto:" + Program.user2text(selDI.student, selDI.studentName) + "?subject=" + selDI.title;
+            // The author text is placed into the mailto string as it is; the title is encoded,
+            // so that an "&", "#" or "?" in it does not cut the subject.
+            string url = "mailto:" + Program.user2text(selDI.student, selDI.studentName) + "?subject=" + Uri.EscapeDataString(selDI.title);
             try
             {
                 System.Diagnostics.Process.Start(url);

@@ -56,13 +56,14 @@ namespace oduklient {
 
         private void buttonOpen_Click(object sender, EventArgs e) {
             if (setSettings()) {
-                OpenFileDialog f = new OpenFileDialog();
-                f.Filter = T.tFileFilterOdu;
-                // No editor opens when the dialog is cancelled, but name and email are already
-                // saved by then.
-                if(f.ShowDialog() == DialogResult.OK) {
-                    FormEdit w = new FormEdit(f.FileName, FileMode.offline);
-                    w.Show();
+                using (OpenFileDialog f = new OpenFileDialog()) {
+                    f.Filter = T.tFileFilterOdu;
+                    // No editor opens when the dialog is cancelled, but name and email are already
+                    // saved by then.
+                    if(f.ShowDialog() == DialogResult.OK) {
+                        FormEdit w = new FormEdit(f.FileName, FileMode.offline);
+                        w.Show();
+                    }
                 }
             } else {
                 Program.err(T.tErrGiveNameAndEmail);

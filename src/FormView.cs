@@ -50,7 +50,7 @@ namespace oduklient {
                     if (x.NodeType == XmlNodeType.Element) {
                         string n = x.LocalName;
                         string v = "";
-                        do {
+                        if (!x.IsEmptyElement) do {
                             x.Read();
                             if (x.NodeType == XmlNodeType.Text) {
                                 v = x.Value;
@@ -181,12 +181,14 @@ namespace oduklient {
                     labelSavingStatus.Text = T.tErrDocSavingFailed;
                 }
                 // nezapomenout nastavit i změnu stavu
-                try {
-                    int statusOut;
-                    // Sets status 350 on the uid held at this point. Any reply or exception from
-                    // this call is ignored.
-                    r = Program.oduserver.set(Program.login, Program.password, uid, 350, out statusOut);
-                } catch (Exception e) {
+                if (saved) {
+                    try {
+                        int statusOut;
+                        // Sets status 350 on the new copy. Any reply or exception from this call
+                        // is ignored.
+                        r = Program.oduserver.set(Program.login, Program.password, uid, 350, out statusOut);
+                    } catch (Exception e) {
+                    }
                 }
                 // Refreshes the document list only when that window is open.
                 if (Program.formList.form != null) {
@@ -197,9 +199,9 @@ namespace oduklient {
                 labelSavingStatus.Text = T.tLabSavingDoc;
                 sfdOdu.FileName = Program.head2docTitle(head);
                 if (sfdOdu.ShowDialog() == DialogResult.OK) {
-                    StreamWriter writer = new StreamWriter(sfdOdu.OpenFile());
-                    writer.Write(odu);
-                    writer.Close();
+                    using (StreamWriter writer = new StreamWriter(sfdOdu.OpenFile())) {
+                        writer.Write(odu);
+                    }
                     saved = true;
                 }
             }
@@ -272,9 +274,9 @@ namespace oduklient {
         private void oDUToolStripMenuItem_Click(object sender, EventArgs e) {
             sfdOdu.FileName = Program.head2docTitle(head);
             if (sfdOdu.ShowDialog() == DialogResult.OK) {
-                StreamWriter writer = new StreamWriter(sfdOdu.OpenFile());
-                writer.Write(odu);
-                writer.Close();
+                using (StreamWriter writer = new StreamWriter(sfdOdu.OpenFile())) {
+                    writer.Write(odu);
+                }
             }
         }
 
@@ -292,9 +294,9 @@ namespace oduklient {
                 if (exportFileDialog.ShowDialog() == DialogResult.OK) {
                     string s = script.convertOdu(odu);
                     if (s != null) {
-                        StreamWriter writer = new StreamWriter(exportFileDialog.OpenFile());
-                        writer.Write(s);
-                        writer.Close();
+                        using (StreamWriter writer = new StreamWriter(exportFileDialog.OpenFile())) {
+                            writer.Write(s);
+                        }
                         ok = true;
                     } else {
                         ok = false;

@@ -76,7 +76,7 @@ namespace oduklient {
             this.AcceptButton = this.buttonApply;
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.buttonDiscard;
+            this.KeyPreview = true;
             this.Controls.Add(this.flowLayoutPanelContent);
             this.Name = "FormWO";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormWO_FormClosing);

@@ -105,8 +105,9 @@ namespace oduklient {
                 && (corrTag == CorrTag.chg || corrTag == CorrTag.ins || corrTag == CorrTag.del || corrTag == CorrTag.c)
                 && ((corrTag == CorrTag.del || corrTag == CorrTag.c) ? logR == "" && logOther == "" : true);
                 // The check above accepts only key A to Z and tag chg, ins, del or c. For del and
-                // c it also needs empty logR and logOther, and key 'a' fails.
-                Macros.setMacro(this);
+                // c it also needs empty logR and logOther, and key 'a' fails. Only a macro that
+                // passes is registered.
+                if (b) Macros.setMacro(this);
             }
             catch(Exception) {
                 b = false;

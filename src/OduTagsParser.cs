@@ -120,12 +120,12 @@ public class OduTagsParser
             if (selectionInfo.taggedSel.StartsWith(" "))
             {
                 selectionInfo.taggedPre = selectionInfo.taggedPre + " ";
-                rtfPre = rtfPre + " ";
+                selectionInfo.rtfPre = selectionInfo.rtfPre + " ";
             }
             if (selectionInfo.taggedSel.EndsWith(" "))
             {
                 selectionInfo.taggedSuf = " " + selectionInfo.taggedSuf;
-                rtfSuf = " " + rtfSuf;
+                selectionInfo.rtfSuf = " " + selectionInfo.rtfSuf;
             }
             // Trim only after both spaces have been moved; trimming earlier would lose the spaces
             // before they reach the prefix and suffix.

@@ -328,14 +328,12 @@ namespace oduklient
         public static string entitiesDecode(string textWithEntities)
         {
             string output = textWithEntities;
-            // &amp; is decoded first, so "&amp;lt;" turns into "<" rather than staying as "&lt;".
-            // Encoding and then decoding gives back the original only when the text holds no
-            // entities of its own.
-            output = output.Replace("&amp;", "&");
+            // &amp; is decoded last, so "&amp;lt;" turns into "&lt;" and not into "<".
             output = output.Replace("&gt;", ">");
             output = output.Replace("&lt;", "<");
             output = output.Replace("&apos;", "'");
             output = output.Replace("&quot;", "\"");
+            output = output.Replace("&amp;", "&");
             return output;
         }
         /// <summary>

@@ -158,12 +158,10 @@ namespace OduServer
                 if (n is XmlElement) text(w, n.Name, n.InnerText);
         }
 
-        /// <summary>Writes an element with its end tag even when empty: the client's readers expect it.</summary>
+        /// <summary>Writes an element with its text; an empty one as an empty-element tag.</summary>
         static void text(XmlWriter w, string name, string value)
         {
-            w.WriteStartElement(name);
-            w.WriteString(value);
-            w.WriteFullEndElement();
+            w.WriteElementString(name, value);
         }
     }
 }

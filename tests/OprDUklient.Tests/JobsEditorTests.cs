@@ -66,6 +66,13 @@ namespace oduklient.Tests
                 Assert.Equal("ok", ((Oduserver.ODUserver)program.GetField("oduserver").GetValue(null)).get(Server.Login, Server.Password, "2", out head, out body));
                 Assert.Contains(">summer</del>", body);
 
+                // A copy the server fails to store leaves the opened document's status as it was.
+                Directory.CreateDirectory(JobsOnlineTests.blocked);
+                menu(f, "saveToServerAsNewToolStripMenuItem");
+                Assert.Single(Ui.Messages);
+                Assert.StartsWith("310 ", Ui.Find<ListView>(list, "listView1").Items[1].SubItems[3].Text);
+                Directory.Delete(JobsOnlineTests.blocked);
+
                 menu(f, "saveToServerAsNewToolStripMenuItem");
                 ListViewItem[] rows = Ui.Find<ListView>(list, "listView1").Items.Cast<ListViewItem>().ToArray();
                 Assert.Equal(5, rows.Length);
@@ -74,7 +81,7 @@ namespace oduklient.Tests
                 f.Close();
                 list.Close();
             });
-            Assert.Empty(Ui.Messages);
+            Assert.Single(Ui.Messages);
             // Other tests count the seed documents.
             Server.Reset();
         }

@@ -78,6 +78,9 @@ namespace oduklient.Tests
             }).ToArray();
         }
 
+        /// <summary>A folder where the stand-in would store the next new document, so that storing it fails.</summary>
+        internal static readonly string blocked = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OduServerData", "documents", "5.odu");
+
         /// <summary>Each file holds its view of "Last summer we go(went) to Prague."</summary>
         static void checkExports(string[] files)
         {
@@ -143,7 +146,7 @@ namespace oduklient.Tests
             });
             // xdg-open runs apart from the program: wait for its line.
             Assert.True(Ui.WaitFor(() => File.Exists(outbox) && File.ReadAllLines(outbox).Length > before));
-            Assert.Equal(new[] { "mailto:Anna Smith <anna@example.org>?subject=My school" }, File.ReadAllLines(outbox).Skip(before));
+            Assert.Equal(new[] { "mailto:Anna Smith <anna@example.org>?subject=My%20school" }, File.ReadAllLines(outbox).Skip(before));
         }
 
         [Fact]
@@ -168,6 +171,19 @@ namespace oduklient.Tests
                 // ODU, RTF default/corrected/original, HTML, TXT corrected/original.
                 checkExports(export(v));
                 Assert.Empty(Ui.Messages);
+                // A copy the server fails to store leaves the shown document's status as it was.
+                Directory.CreateDirectory(blocked);
+                click(v, "saveToServerAsNewToolStripMenuItem");
+                Assert.Single(Ui.Messages);
+                Assert.Equal("310 " + t("s300"), status(list, "A trip to Prague"));
+                Directory.Delete(blocked);
+                v.Close();
+
+                // An empty comment, sent as <comment />, shows empty.
+                row(list, "My family").Selected = true;
+                click(list, "toolStripButtonView");
+                v = Application.OpenForms.OfType<FormView>().Last();
+                Assert.Equal("", Ui.Find<Label>(v, "labelComment").Text);
                 v.Close();
 
                 // Below status 300 only the default view.

@@ -147,6 +147,7 @@ namespace oduklient.Tests
                 NumericUpDown[] n = all<NumericUpDown>(wo);
                 n[0].Value = 2;
                 n[1].Value = 1;
+                all<TextBox>(f.panelCorrections)[0].Text = "\"big\" & <red>";
                 all<Button>(wo).First(b => b.Name == "buttonApply").PerformClick();
                 f.changedSinceSave = false;
                 f.Close();
@@ -154,6 +155,10 @@ namespace oduklient.Tests
             });
             Assert.Empty(Ui.Messages);
             Assert.Contains("Ahoj red big car", Ui.Run(() => text(view("correctTransform"), "<body>" + body + "</body>")));
+            // the comment is kept in the saved XML as it was typed
+            var saved = new System.Xml.XmlDocument();
+            saved.LoadXml("<body>" + body + "</body>");
+            Assert.Equal("\"big\" & <red>", saved.SelectSingleNode("//wo[last()]/@title").Value);
         }
     }
 }

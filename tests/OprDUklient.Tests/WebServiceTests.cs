@@ -38,6 +38,8 @@ namespace oduklient.Tests
             string s300 = (string)typeof(FormEdit).Assembly.GetType("oduklient.T")
                 .GetProperty("s300", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             Assert.Equal(new[] { "A trip to Prague", "Petr Novák <petr@example.org>", "2026-03-03 14:30:00", "310 " + s300, "Homework 2" }, rows[1]);
+            // "My family" has an empty comment, which the stand-in sends as <comment />.
+            Assert.Equal("", rows[2][4]);
         }
 
         [Fact]
