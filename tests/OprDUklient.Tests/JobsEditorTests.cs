@@ -67,11 +67,11 @@ namespace oduklient.Tests
                 Assert.Contains(">summer</del>", body);
 
                 // A copy the server fails to store leaves the opened document's status as it was.
-                Directory.CreateDirectory(JobsOnlineTests.blocked);
+                Directory.CreateDirectory(Server.Blocked);
                 menu(f, "saveToServerAsNewToolStripMenuItem");
                 Assert.Single(Ui.Messages);
                 Assert.StartsWith("310 ", Ui.Find<ListView>(list, "listView1").Items[1].SubItems[3].Text);
-                Directory.Delete(JobsOnlineTests.blocked);
+                Directory.Delete(Server.Blocked);
 
                 menu(f, "saveToServerAsNewToolStripMenuItem");
                 ListViewItem[] rows = Ui.Find<ListView>(list, "listView1").Items.Cast<ListViewItem>().ToArray();

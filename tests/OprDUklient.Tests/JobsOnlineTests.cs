@@ -78,9 +78,6 @@ namespace oduklient.Tests
             }).ToArray();
         }
 
-        /// <summary>A folder where the stand-in would store the next new document, so that storing it fails.</summary>
-        internal static readonly string blocked = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OduServerData", "documents", "5.odu");
-
         /// <summary>Each file holds its view of "Last summer we go(went) to Prague."</summary>
         static void checkExports(string[] files)
         {
@@ -172,11 +169,11 @@ namespace oduklient.Tests
                 checkExports(export(v));
                 Assert.Empty(Ui.Messages);
                 // A copy the server fails to store leaves the shown document's status as it was.
-                Directory.CreateDirectory(blocked);
+                Directory.CreateDirectory(Server.Blocked);
                 click(v, "saveToServerAsNewToolStripMenuItem");
                 Assert.Single(Ui.Messages);
                 Assert.Equal("310 " + t("s300"), status(list, "A trip to Prague"));
-                Directory.Delete(blocked);
+                Directory.Delete(Server.Blocked);
                 v.Close();
 
                 // An empty comment, sent as <comment />, shows empty.

@@ -16,6 +16,10 @@ namespace oduklient.Tests
     {
         public const string Login = "teacher@example.org", Password = "secret";
         static OduServer.Server server;
+        static readonly string data = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "OduServerData");
+
+        /// <summary>A folder where the stand-in would store the next new document (uid 5), so that storing it fails.</summary>
+        public static readonly string Blocked = Path.Combine(data, "documents", "5.odu");
 
         public static string Url { get { return start().Url; } }
 
@@ -34,7 +38,7 @@ namespace oduklient.Tests
                 free.Stop();
                 string dir = System.AppDomain.CurrentDomain.BaseDirectory;
                 server = new OduServer.Server("http://127.0.0.1:" + port + "/oduserver/index.php",
-                    Path.Combine(dir, "OduServerSeed"), Path.Combine(dir, "OduServerData"));
+                    Path.Combine(dir, "OduServerSeed"), data);
             }
             return server;
         }
