@@ -5,8 +5,6 @@ namespace oduklient
 	using System.Text;
 	using System.Xml;
 
-	using NNbool = System.Nullable<System.Boolean>;
-
 	/// <summary>
 	/// Poskytuje pomocné funkce pro ukládání a načítání nastavení v
 	/// XML formátu.
@@ -223,9 +221,9 @@ namespace oduklient
 
 		// — Pomocné funkce —
 
-		public static string nbool2string(NNbool boolItem)
+		public static string nbool2string(bool? boolItem)
 		{
-			// „Null-nullable bool“ – můžu uložit null
+			// bool? – můžu uložit null
 			switch (boolItem)
 			{
 				case false:
@@ -254,17 +252,17 @@ namespace oduklient
 			return null;
 		}
 
-		public static NNbool string2nbool(string stringItem)
+		public static bool? string2nbool(string stringItem)
 		{
-			// „Null-nullable bool“ – můžu uložit null
+			// bool? – můžu uložit null
 			switch (stringItem)
 			{
 				case "1":
-					return (NNbool) true;
+					return true;
 				case "0":
-					return (NNbool) false;
+					return false;
 				case "null":
-					return (NNbool) null;
+					return null;
 				default:
 					break;
 			}
@@ -272,7 +270,7 @@ namespace oduklient
 			// loading continues instead of throwing.
 			Program.err(T.tErrCannotLoadSettings + " " +
 				T.tErrFileCorrupted + " " + T.tErrCheckYourSettings);
-			return (NNbool) null;
+			return null;
 		}
 
 		public static bool string2bool(string stringItem)

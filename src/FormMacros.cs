@@ -5,8 +5,6 @@ namespace oduklient
 	using System.Linq;
 	using System.Windows.Forms;
 
-	using NNbool = System.Nullable<System.Boolean>;
-
 	/// <summary>
 	/// Okno maker – pro vytvoření a úpravy maker.
 	/// </summary>
@@ -130,10 +128,10 @@ namespace oduklient
 		}
 
 		/// <summary>
-		/// Převádí NNbool „Null-nullable bool“ (true, false, null)
+		/// Převádí bool? (true, false, null)
 		/// na CheckState (checked, unchecked, indeterminate).
 		/// </summary>
-		CheckState nbool2checkState(NNbool nbool)
+		CheckState nbool2checkState(bool? nbool)
 		{
 			switch (nbool)
 			{
@@ -150,7 +148,7 @@ namespace oduklient
 			}
 		}
 
-		NNbool checkState2nbool(CheckState checkState)
+		bool? checkState2nbool(CheckState checkState)
 		{
 			switch (checkState)
 			{
