@@ -647,9 +647,9 @@ namespace oduklient
             string selRtf = XsltScript.monoRtf(rtfBox.SelectedRtf, rtfBox.SelectedText);
             string selText = rtfBox.SelectedText;
 
-            // origRtf holds the plain text (Text), not RTF. textPreRtf and textSufRtf below are
-            // therefore plain-text slices, indexed by the same SelectionStart and SelectionLength.
-            String origRtf = rtfBox.Text;
+            // taggedPre and taggedSuf below are plain-text slices of Text, indexed by the same
+            // SelectionStart and SelectionLength.
+            String origText = rtfBox.Text;
             String restoredRtf = rtfBox.Rtf;
 
             // The selection is swapped for a marker string so its position can be found in the
@@ -658,24 +658,23 @@ namespace oduklient
             String selMarkerRtf;
             using (RichTextBox copy = new RichTextBox())
             {
-                copy.Rtf = XsltScript.monoRtf(restoredRtf, origRtf);
+                copy.Rtf = XsltScript.monoRtf(restoredRtf, origText);
                 copy.Select(selStart, selLength);
                 copy.SelectedText = tt.oduTagSelection;
                 selMarkerRtf = XsltScript.monoRtf(copy.Rtf, copy.Text);
             }
 
             // The marker's position in the RTF splits the document into the part before and the
-            // part after the selection. Those halves become textPreXml and textSufXml, and the
-            // marker itself is skipped by its length.
+            // part after the selection. Those halves become rtfPre and rtfSuf, and the marker
+            // itself is skipped by its length.
             int selStartInMarkedRtf = selMarkerRtf.IndexOf(tt.oduTagSelection);
 
-            string textPreXml = selMarkerRtf.Substring(0, selStartInMarkedRtf);
-            string textSufXml = selMarkerRtf.Substring(selStartInMarkedRtf + tt.oduTagSelection.Length);
-            string textPreRtf = origRtf.Substring(0, selStart);
-            string textSufRtf = origRtf.Substring(selStart + selLength);
+            string rtfPre = selMarkerRtf.Substring(0, selStartInMarkedRtf);
+            string rtfSuf = selMarkerRtf.Substring(selStartInMarkedRtf + tt.oduTagSelection.Length);
+            string taggedPre = origText.Substring(0, selStart);
+            string taggedSuf = origText.Substring(selStart + selLength);
 
-            OduTagsParser.SelectionInfo s = new OduTagsParser.SelectionInfo(textPreRtf, textPreXml, selText, selRtf, textSufRtf, textSufXml);
-            return s;
+            return new OduTagsParser.SelectionInfo(taggedPre, rtfPre, selText, selRtf, taggedSuf, rtfSuf);
         }
 
 
@@ -1009,14 +1008,14 @@ namespace oduklient
         private void comboBoxViewXslt_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Re-rendering replaces the RTF, so the selection is saved and restored around it.
-            int opselstart = rtfBox.SelectionStart;
-            int oplselength = rtfBox.SelectionLength;
+            int selStart = rtfBox.SelectionStart;
+            int selLength = rtfBox.SelectionLength;
 
             viewXslt = (XsltInternalScript)comboBoxViewXslt.SelectedItem;
             displayDocument();
 
-            rtfBox.SelectionStart = opselstart;
-            rtfBox.SelectionLength = oplselength;
+            rtfBox.SelectionStart = selStart;
+            rtfBox.SelectionLength = selLength;
         }
 
         /// <summary>
@@ -2059,18 +2058,18 @@ namespace oduklient
                 {
                     newStatus += 100;
                 }
-                string errMsg;
+                string statusMessage;
                 try
                 {
-                    errMsg = Program.oduserver.set(Program.login, Program.password, uid, newStatus, out status);
+                    statusMessage = Program.oduserver.set(Program.login, Program.password, uid, newStatus, out status);
                 }
                 catch (Exception err)
                 {
-                    errMsg = err.Message;
+                    statusMessage = err.Message;
                 }
                 Cursor = Cursors.Default;
                 progressBar1.Visible = false;
-                if (errMsg == "ok")
+                if (statusMessage == "ok")
                 {
                     if (Program.formList.form != null)
                     {
@@ -2080,7 +2079,7 @@ namespace oduklient
                 }
                 else
                 {
-                    Program.err(T.tErrStatusChgUnsucc + "\n" + T.tInfErrMsg + "\n" + errMsg);
+                    Program.err(T.tErrStatusChgUnsucc + "\n" + T.tInfErrMsg + "\n" + statusMessage);
                 }
             }
         }

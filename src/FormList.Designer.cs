@@ -180,7 +180,7 @@ namespace oduklient {
             // 
             this.sendEmailToDocumentAuthorToolStripMenuItem.Name = "sendEmailToDocumentAuthorToolStripMenuItem";
             resources.ApplyResources(this.sendEmailToDocumentAuthorToolStripMenuItem, "sendEmailToDocumentAuthorToolStripMenuItem");
-            this.sendEmailToDocumentAuthorToolStripMenuItem.Click += new System.EventHandler(this.endEmailToDocumentAuthorToolStripMenuItem_Click);
+            this.sendEmailToDocumentAuthorToolStripMenuItem.Click += new System.EventHandler(this.sendEmailToDocumentAuthorToolStripMenuItem_Click);
             // 
             // statusStrip1
             // 

@@ -409,7 +409,7 @@ namespace oduklient
             viewDocumentToolStripMenuItem_Click(sender, e);
         }
 
-        private void endEmailToDocumentAuthorToolStripMenuItem_Click(object sender, EventArgs e)
+        private void sendEmailToDocumentAuthorToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (selDI == null)
             {

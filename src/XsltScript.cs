@@ -45,31 +45,31 @@ namespace oduklient
                 StringReader oduXml = new StringReader(Program.entitiesHide(odu));
                 XmlReader reader = XmlReader.Create(oduXml, readerSettings);
 
-                StringWriter htmlXml = new StringWriter();
-                XmlWriter writer = XmlWriter.Create(htmlXml, writerSettings);
+                StringWriter outputXml = new StringWriter();
+                XmlWriter writer = XmlWriter.Create(outputXml, writerSettings);
                 // If the stylesheet failed to load, xslTransform is null here, the call throws,
                 // and the catch above returns "".
                 xslTransform.Transform(reader, writer);
 
-                string htmlOutput = htmlXml.ToString();
+                string output = outputXml.ToString();
                 // HTML and XML output keep the entities restored as written, while RTF and TXT
                 // need them decoded to plain characters.
                 if(fileType == FileType.html || fileType == FileType.xml)
                 {
-                    htmlOutput = Program.entitiesUnhide(htmlOutput);
+                    output = Program.entitiesUnhide(output);
                 }
                 else
                 {
-                    htmlOutput = Program.entitiesUnhideAndDecode(htmlOutput);
+                    output = Program.entitiesUnhideAndDecode(output);
                 }
                 // Mono's RichTextBox turns a raw character above 127 into '?': RTF gets \'hh (code page
                 // 1250, as the stylesheets' header says) or \uN?.
                 if (fileType == FileType.rtf)
                 {
-                    htmlOutput = Regex.Replace(htmlOutput, "[^\u0000-\u007F]", m => rtfChar(m.Value[0]));
+                    output = Regex.Replace(output, "[^\u0000-\u007F]", m => rtfChar(m.Value[0]));
                 }
 
-                return htmlOutput;
+                return output;
             }
             catch (Exception e)
             {
@@ -187,8 +187,8 @@ namespace oduklient
 
         public override string convertOdu(string odu)
         {
-            string htmlOutput = base.convertOdu(odu);
-            return htmlOutput;
+            string output = base.convertOdu(odu);
+            return output;
         }
 
         public string convertOduMissingRoot(string odu)
