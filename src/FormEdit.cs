@@ -78,7 +78,7 @@ namespace oduklient
         {
             if (viewXslt != XsltScripts.defaultTransform)
             {
-                if (MessageBox.Show(T.tErrCannotCorrectIn + " (" + ((XsltInternalScript)comboBoxViewXslt.SelectedItem).ToString() + "). " + T.tQSwitchTo + T.xsltDefaultName + "?", T.tWarning, MessageBoxButtons.YesNo) == DialogResult.Yes)
+                if (MessageBox.Show(T.tErrCannotCorrectIn + " (" + comboBoxViewXslt.SelectedItem.ToString() + "). " + T.tQSwitchTo + T.xsltDefaultName + "?", T.tWarning, MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     comboBoxViewXslt.SelectedIndex = 0;
                 }
@@ -101,7 +101,6 @@ namespace oduklient
             }
 
             int selStart = rtfBox.SelectionStart;
-            int selLen = rtfBox.SelectionLength;
 
             OduTagsParser oduTagsParser = new OduTagsParser(rtfSelection(), tag);
 
@@ -181,7 +180,6 @@ namespace oduklient
         private void editCorrection(int tagId, OduTagsParser.OduTagsParserSimple parser)
         {
             int selStart = rtfBox.SelectionStart;
-            int selLen = rtfBox.SelectionLength;
 
             XmlCodesQuadruplet q = readXmlForExistingCorrection(parser, tagId);
             CorrTag tag = Correction.tagName2corTag(q.tagName);
@@ -249,12 +247,10 @@ namespace oduklient
                 // it. Those pieces are cut off here. For example, with selXml of length 20,
                 // textPreLastXml of length 3 and textSufFirstXml of length 2, the result is
                 // Substring(3, 15).
-                int a = oduTagsParser.textPreLastXml.Length;
-                int b = oduTagsParser.textPreLastXml.Length;
-                int c = oduTagsParser.textSufFirstXml.Length;
-                int d = selXml.Length - b - c;
+                int preLength = oduTagsParser.textPreLastXml.Length;
+                int sufLength = oduTagsParser.textSufFirstXml.Length;
 
-                selXml = selXml.Substring(a, d);
+                selXml = selXml.Substring(preLength, selXml.Length - preLength - sufLength);
             }
             else
             {
@@ -403,7 +399,7 @@ namespace oduklient
                             break;
                         case XmlNodeType.EndElement:
                             r.Read();
-                            return Program.entitiesUnhideAndDecode(s.ToString());
+                            return Program.entitiesUnhideAndDecode(s);
                         case XmlNodeType.Element:
                             return null;
                         default:
@@ -839,7 +835,6 @@ namespace oduklient
                         if (reader.NodeType == XmlNodeType.Text)
                         {
                             value = reader.Value;
-                            value = value.Trim();
                         }
                         else
                         {
@@ -893,9 +888,7 @@ namespace oduklient
 
             if (head.ContainsKey("status"))
             {
-                string statusStr = head["status"];
-                int statusInt;
-                if (!Int32.TryParse(statusStr, out status))
+                if (!Int32.TryParse(head["status"], out status))
                 {
                     status = 0;
                 }
@@ -1068,7 +1061,7 @@ namespace oduklient
         {
             if (viewXslt != XsltScripts.defaultTransform)
             {
-                if (MessageBox.Show(T.tErrCannotCorrectIn + " (" + ((XsltInternalScript)comboBoxViewXslt.SelectedItem).ToString() + "). " + T.tQSwitchTo + T.xsltDefaultName + "?", T.tWarning, MessageBoxButtons.YesNo) == DialogResult.Yes)
+                if (MessageBox.Show(T.tErrCannotCorrectIn + " (" + comboBoxViewXslt.SelectedItem.ToString() + "). " + T.tQSwitchTo + T.xsltDefaultName + "?", T.tWarning, MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     comboBoxViewXslt.SelectedIndex = 0;
                 }
@@ -1086,9 +1079,6 @@ namespace oduklient
                 Program.warn(T.tWarnNoCorrSelected);
                 return;
             }
-
-            int selStart = rtfBox.SelectionStart;
-            int selLen = rtfBox.SelectionLength;
 
             foreach (int t in pars.tags.corTags)
             {
@@ -2023,8 +2013,7 @@ namespace oduklient
 
         private void printPreviewToolStripMenuItemFromMenu_Click(object sender, EventArgs e)
         {
-            ToolStripItem c = (ToolStripItem)sender;
-            XsltInternalScript s = (XsltInternalScript)c.Tag;
+            XsltInternalScript s = (XsltInternalScript)((ToolStripItem)sender).Tag;
 
             Program.rtfPrinter.printPreview(odu, s, printFileName);
         }
@@ -2036,8 +2025,7 @@ namespace oduklient
 
         private void printToolStripMenuItemFromMenu_Click(object sender, EventArgs e)
         {
-            ToolStripItem c = (ToolStripItem)sender;
-            XsltInternalScript s = (XsltInternalScript)c.Tag;
+            XsltInternalScript s = (XsltInternalScript)((ToolStripItem)sender).Tag;
 
             Program.rtfPrinter.printWithSettings(odu, s, printFileName);
         }

@@ -186,8 +186,8 @@ namespace oduklient {
                         int statusOut;
                         // Sets status 350 on the new copy. Any reply or exception from this call
                         // is ignored.
-                        r = Program.oduserver.set(Program.login, Program.password, uid, 350, out statusOut);
-                    } catch (Exception e) {
+                        Program.oduserver.set(Program.login, Program.password, uid, 350, out statusOut);
+                    } catch (Exception) {
                     }
                 }
                 // Refreshes the document list only when that window is open.

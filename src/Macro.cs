@@ -189,10 +189,8 @@ namespace oduklient {
         }
         public static XmlElement saveMacros(XmlDocument document) {
             XmlElement e = document.CreateElement("macros");
-            Macro j;
             foreach (KeyValuePair<char, Macro> i in macros) {
-                j = i.Value;
-                e.AppendChild(j.toXml(document));
+                e.AppendChild(i.Value.toXml(document));
             }
             return e;
         }
@@ -203,12 +201,8 @@ namespace oduklient {
         /// </summary>
         public static void setMacrosMenu(ToolStripItemCollection menu, EventHandler eventHandler) {
             macrosMenu = new List<ToolStripMenuItem>();
-            Macro j;
-            ToolStripMenuItem mi;
             foreach (KeyValuePair<char, Macro> i in macros) {
-                j = i.Value;
-                mi = j.menuItem(eventHandler);
-                macrosMenu.Add(mi);
+                macrosMenu.Add(i.Value.menuItem(eventHandler));
             }
             menu.AddRange(macrosMenu.ToArray());
         }

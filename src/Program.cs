@@ -350,8 +350,7 @@ namespace oduklient
         /// </summary>
         public static XmlCodesTriplet entitiesHide(XmlCodesTriplet textsWithEntity)
         {
-            XmlCodesTriplet output = new XmlCodesTriplet(entitiesHide(textsWithEntity.preXml), entitiesHide(textsWithEntity.selXml), entitiesHide(textsWithEntity.sufXml));
-            return output;
+            return new XmlCodesTriplet(entitiesHide(textsWithEntity.preXml), entitiesHide(textsWithEntity.selXml), entitiesHide(textsWithEntity.sufXml));
         }
         /// <summary>
         /// nahradí skryté xml entity v textu uvozovkami
@@ -365,15 +364,13 @@ namespace oduklient
         /// </summary>
         public static XmlCodesTriplet entitiesUnhide(XmlCodesTriplet textsWithEntityHidden)
         {
-            XmlCodesTriplet output = new XmlCodesTriplet(entitiesUnhide(textsWithEntityHidden.preXml), entitiesUnhide(textsWithEntityHidden.selXml), entitiesUnhide(textsWithEntityHidden.sufXml));
-            return output;
+            return new XmlCodesTriplet(entitiesUnhide(textsWithEntityHidden.preXml), entitiesUnhide(textsWithEntityHidden.selXml), entitiesUnhide(textsWithEntityHidden.sufXml));
         }
         public static string entitiesUnhideAndDecode(string textsWithEntityHidden)
         {
             // The hidden marker has to be restored before decoding, since decoding works on real
             // ampersands only.
-            string output = entitiesDecode(entitiesUnhide(textsWithEntityHidden));
-            return output;
+            return entitiesDecode(entitiesUnhide(textsWithEntityHidden));
         }
     }
 }

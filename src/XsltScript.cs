@@ -30,7 +30,6 @@ namespace oduklient
                 readerSettings.IgnoreWhitespace = true;
                 readerSettings.IgnoreComments = true;
                 readerSettings.IgnoreProcessingInstructions = true;
-                readerSettings.IgnoreWhitespace = true;
                 // Auto conformance lets the reader accept fragments with several top-level nodes,
                 // not just a single-rooted document.
                 readerSettings.ConformanceLevel = ConformanceLevel.Auto;
@@ -187,15 +186,14 @@ namespace oduklient
 
         public override string convertOdu(string odu)
         {
-            string output = base.convertOdu(odu);
-            return output;
+            return base.convertOdu(odu);
         }
 
         public string convertOduMissingRoot(string odu)
         {
             // Wraps a fragment in a body element so it has a single root; the stylesheet must
             // match body for this path.
-            return convertOdu("<" + "body" + ">" + odu + "</" + "body" + ">");
+            return convertOdu("<body>" + odu + "</body>");
         }
 
         public string convertOduForPrinting(string odu)
@@ -275,8 +273,7 @@ namespace oduklient
             List<ToolStripMenuItem> items = new List<ToolStripMenuItem>();
             foreach (XsltExportScript xee in scripts)
             {
-                ToolStripMenuItem mi = xee.menuItem(eventHandler);
-                items.Add(mi);
+                items.Add(xee.menuItem(eventHandler));
             }
             menu.AddRange(items.ToArray());
         }
