@@ -48,7 +48,7 @@ namespace oduklient
                     title,
                     Program.user2text(this.student, this.studentName),
                     created,
-                    status+" "+Program.s(status),
+                    status+" "+Program.statusText(status),
                     comment
                     };
             }

@@ -101,14 +101,14 @@ namespace oduklient
       this.Controls.Add(this.labelUsername);
       this.Name = "FormLoginSimple";
       this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormLoginSimple_FormClosed);
-      this.Load += new System.EventHandler(this.FormLogin_Load);
+      this.Load += new System.EventHandler(this.FormLoginSimple_Load);
       this.ResumeLayout(false);
       this.PerformLayout();
     }
 
     public FormLoginSimple() => this.InitializeComponent();
 
-    private void FormLogin_Load(object sender, EventArgs e) => this.loadLoginSettings();
+    private void FormLoginSimple_Load(object sender, EventArgs e) => this.loadLoginSettings();
 
     private void buttonLogin_Click(object sender, EventArgs e)
     {

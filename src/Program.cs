@@ -100,7 +100,7 @@ namespace oduklient
         /// <summary>
         /// vrací text stavu
         /// </summary>
-        public static string s(int status)
+        public static string statusText(int status)
         {
             // Negative and 600-or-above codes fall back to the generic text for status 0.
             if (status < 0 || status >= 600) status = 0;
@@ -114,7 +114,7 @@ namespace oduklient
                 case 500: return T.s500;
                 // Any other code is rounded down to its hundred, so 404 becomes 400 and 201
                 // becomes 200. The recursive call always lands on one of the listed cases.
-                default: return s(status / 100 * 100);
+                default: return statusText(status / 100 * 100);
             }
         }
         /// <summary>
