@@ -324,7 +324,7 @@ public class OduTagsParser
                 // tagStartPos.
                 int tagEnd = taggedText.IndexOf(tt.oduTagClose, openTagIndex) + tt.oduTagClose.Length;
                 int tagLength = tagEnd - tagStartPos;
-                if (tagLength <= 0)
+                if (tagLength <= 0 || tagEnd < tt.oduTagClose.Length)
                 {
                     return null;
                 }

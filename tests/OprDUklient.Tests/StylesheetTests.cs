@@ -112,6 +112,9 @@ namespace oduklient.Tests
                 // a selection ending inside a marker is refused, not a crash
                 key(f, "kůň ##", 0, 6, Keys.Delete);
                 Assert.Single(Ui.Messages);
+                // so is one that ends before the close of a marker it starts
+                key(f, "kůň ##", 0, 15, Keys.Delete);
+                Assert.Equal(2, Ui.Messages.Count);
                 // the replacement shown beside a chg leads to it too
                 key(f, "## the", 4, 1, Keys.Return);
                 Assert.Equal("the", all<TextBox>(f.panelCorrections)[0].Text);
@@ -132,7 +135,7 @@ namespace oduklient.Tests
                 f.changedSinceSave = false;
                 f.Close();
             });
-            Assert.Single(Ui.Messages);
+            Assert.Equal(2, Ui.Messages.Count);
         }
 
         [Fact]
